@@ -1,0 +1,94 @@
+using System.Collections.Generic;
+using de.prirorio.server.gamingbase.slotmachine;
+using de.prirorio.server.gamingbase.model.card;
+
+/// <summary>
+/// One card. It holds a sprite per suit and shows the one for the current suit, with the rank as
+/// its frame.
+/// </summary>
+public class CardScript : UnityEngine.MonoBehaviour {
+
+  // public members //
+
+  public UnityEngine.GameObject Diamonds;
+  public UnityEngine.GameObject Hearts;
+  public UnityEngine.GameObject Spades;
+  public UnityEngine.GameObject Clubs;
+
+  public UnityEngine.Animation CardRotation;
+
+
+
+  // member functions //
+
+  public void Set(Card.CardSuit suit, Card.CardRank rank, bool showCardFlag) {
+
+    // set current visible card //
+
+    mCurrentCard = mSuitList[suit];
+    // The frame index is the rank's enum value, so the sprite frames must follow CardRank order.
+    mCurrentCard.FrameNr = (int)rank;
+    // Takes the current visibility flag, so a card hidden before Set stays hidden.
+    mCurrentCard.GetComponent<UnityEngine.Renderer>().enabled = mVisibleFlag;
+
+    if (showCardFlag == true) {
+
+      // set correct start rotation to show card and fade out effect //
+
+      CardRotation["CardRotationMove Animation"].time = 1000;
+      CardRotation["CardRotationMove Animation"].enabled = true;
+      CardRotation.Sample();
+
+      CardRotation["CardRotationMove Animation"].enabled = false;
+    }
+  }
+  public void ShowCard(bool winFlag) {
+
+    // start card animation with different speed //
+
+    CardRotation["CardRotation Animation"].speed = 1.0f;
+    CardRotation["CardRotationMove Animation"].speed = 1.0f;
+    if (winFlag == true) {
+      CardRotation.Play("CardRotation Animation");
+    } else {
+      CardRotation.Play("CardRotationMove Animation");
+    }
+  }
+
+
+  public bool IsShowing { get { return CardRotation.isPlaying; } }
+
+  public bool VisibleFlag {
+    get { return mVisibleFlag; }
+    set {
+      mVisibleFlag = value;
+      if (mCurrentCard != null) {
+        mCurrentCard.GetComponent<UnityEngine.Renderer>().enabled = value;
+      }
+    }
+  }
+
+
+  private void Awake() {
+
+    // Set reads this map, so it must be filled before Set is called.
+    mSuitList.Add(Card.CardSuit.DIAMOND, Diamonds.GetComponent<SpriteScript>());
+    mSuitList.Add(Card.CardSuit.HEART, Hearts.GetComponent<SpriteScript>());
+    mSuitList.Add(Card.CardSuit.SPADES, Spades.GetComponent<SpriteScript>());    
+    mSuitList.Add(Card.CardSuit.CLUB, Clubs.GetComponent<SpriteScript>());
+
+    // set all renderer to false //
+    foreach (KeyValuePair<Card.CardSuit, SpriteScript> kvp in mSuitList) {
+      kvp.Value.GetComponent<UnityEngine.Renderer>().enabled = false;
+    }
+  }
+
+
+  /* member variables */
+
+  private SpriteScript mCurrentCard;
+
+  private SortedList<Card.CardSuit, SpriteScript> mSuitList = new SortedList<Card.CardSuit, SpriteScript>();
+
+  private bool mVisibleFlag = true;
+}
