@@ -1,6 +1,5 @@
 using System.Collections;
-using de.prirorio.server.gamingbase.slotmachine;
-using de.prirorio.server.gamingbase.model.game.risk.blackred;
+using welrara;
 
 /// <summary>
 /// Runs one black/red gamble round as a coroutine. Only one instance may be alive, and Awake
@@ -36,28 +35,28 @@ public class BlackRedRiskScript : UnityEngine.MonoBehaviour {
 
     // position game object //
 
-    transform.parent.transform.localPosition = DandBScript.GetTransform().localPosition;
-    transform.parent.transform.localRotation = DandBScript.GetTransform().localRotation;
+    transform.parent.transform.localPosition = BririvanDandBScript.GetTransform().localPosition;
+    transform.parent.transform.localRotation = BririvanDandBScript.GetTransform().localRotation;
     // The old mask is kept so MainCoR can restore it when the round ends. Until then only Default,
     // this object's layer and Displays&Buttons are drawn.
     mMemCullingMask = UnityEngine.Camera.main.cullingMask;
-    UnityEngine.Camera.main.cullingMask = LayerManagerScript.GetLayerValue("Default") +
-      (1 << gameObject.layer) + LayerManagerScript.GetLayerValue("Displays&Buttons");
+    UnityEngine.Camera.main.cullingMask = BririvanLayerManagerScript.GetLayerValue("Default") +
+      (1 << gameObject.layer) + BririvanLayerManagerScript.GetLayerValue("Displays&Buttons");
 
 
     // save message container //
 
-    mMemButtonMsgReceivingObject = DandBScript.ButtonMsgReceivingObject;
+    mMemButtonMsgReceivingObject = BririvanDandBScript.ButtonMsgReceivingObject;
     // Button messages come here during the round. MainCoR hands them back to the previous receiver
     // before deactivating.
-    DandBScript.ButtonMsgReceivingObject = gameObject;
+    BririvanDandBScript.ButtonMsgReceivingObject = gameObject;
 
     // get reel-digit script //
 
     mDivideButtonScript = DivideButton.GetComponent<DivideButtonScript>();
-    mPeakDigits = SpriteDigitsScript.Find(PeakDigits);
-    mWinDigits = SpriteDigitsScript.Find(WinDigits);
-    mStakeDigits = SpriteDigitsScript.Find(StakeDigits);
+    mPeakDigits = BririvanSpriteDigitsScript.Find(PeakDigits);
+    mWinDigits = BririvanSpriteDigitsScript.Find(WinDigits);
+    mStakeDigits = BririvanSpriteDigitsScript.Find(StakeDigits);
 
 
     mAniLogo = AniLogo.GetComponent<SpriteFrameAniScript>();
@@ -71,7 +70,7 @@ public class BlackRedRiskScript : UnityEngine.MonoBehaviour {
   }
   private void Start() {
 
-    DandBScript.UnlightButtons();
+    BririvanDandBScript.UnlightButtons();
     // The peak digits use frame offset 10 until the peak animation switches them to 0.
     mPeakDigits.SetFrameOffset(10);
 
@@ -120,25 +119,25 @@ public class BlackRedRiskScript : UnityEngine.MonoBehaviour {
   /// </summary>
   private System.Collections.IEnumerator MainCoR() {
 
-    SoundsScript.Play("BrRgLoop", true);
+    BririvanSoundsScript.Play("BrRgLoop", true);
 
     // get result from server //
 
-    BlackRedResult br_result = Slotgame.GetBlackRedResult();
+    BlackRedResult br_result = Slotgame.blackRedRiskGame.CurrentResult;
 
     mPeakDigits.Value = 14000;
-    mWinDigits.Value = br_result.NextWinSum;
-    mStakeDigits.Value = Slotgame.GetWinSum();
+    mWinDigits.Value = br_result.nextWinSum;
+    mStakeDigits.Value = Slotgame.creditMeter.Winning;
 
-    if (Slotgame.GetGameActionIdByButton(Slotgame.Button.DIVIDE) != Slotgame.GameActionId.UNDEFINED) {
+    if (Slotgame.stateMachine.GetCommandByButton(Command.Button.SOFTKEY) != null) {
       mDivideButtonScript.Enable(true);
     } else {
       mDivideButtonScript.Enable(false);
     }
 
 
-    CrossFadeScript.FadeIn();
-    while (CrossFadeScript.IsFadingFlag) {
+    BririvanCrossFadeScript.FadeIn();
+    while (BririvanCrossFadeScript.IsFadingFlag) {
       yield return null;
     }
 
@@ -149,14 +148,14 @@ public class BlackRedRiskScript : UnityEngine.MonoBehaviour {
     }
 
 
-    Slotgame.GameActionId selected_response = Slotgame.GameActionId.UNDEFINED;
+    Command selected_response = null;
     bool collected_flag = false;
     // The loop repeats only while the player keeps choosing and winning without reaching the peak.
     // Collect, timeout, loss or peak ends it.
     do {
       // wait for a new button click //
 
-      DandBScript.LightActiveButtons();
+      BririvanDandBScript.LightActiveButtons();
 
       // Waits for a running divide tip to finish before the button state is set again.
       while (mDivideButtonScript.IsTipActiveFlag) {
@@ -165,13 +164,13 @@ public class BlackRedRiskScript : UnityEngine.MonoBehaviour {
 
       // Checked on every pass, because the response to the previous choice may change whether
       // divide is offered.
-      if (Slotgame.GetGameActionIdByButton(Slotgame.Button.DIVIDE) != Slotgame.GameActionId.UNDEFINED) {
+      if (Slotgame.stateMachine.GetCommandByButton(Command.Button.SOFTKEY) != null) {
         mDivideButtonScript.Enable(true);
       } else {
         mDivideButtonScript.Enable(false);
       }
 
-      selected_response = Slotgame.GameActionId.UNDEFINED;
+      selected_response = null;
       // reset variable before 'button-pressed-loop'
       mPressedButton = EnumPressedButtons.NONE;
 
@@ -197,19 +196,19 @@ public class BlackRedRiskScript : UnityEngine.MonoBehaviour {
 
         case EnumPressedButtons.LEFT:
 
-          selected_response = Slotgame.GetGameActionIdByButton(Slotgame.Button.LEFT);
+          selected_response = Slotgame.stateMachine.GetCommandByButton(Command.Button.LEFT);
           break;
 
         case EnumPressedButtons.RIGHT:
 
-          selected_response = Slotgame.GetGameActionIdByButton(Slotgame.Button.RIGHT);
+          selected_response = Slotgame.stateMachine.GetCommandByButton(Command.Button.RIGHT);
           break;
 
         case EnumPressedButtons.DIVIDE:
 
           mDivideButtonScript.Tip();
-          selected_response = Slotgame.GetGameActionIdByButton(Slotgame.Button.DIVIDE);
-          SoundsScript.Play("BrRgDivide");
+          selected_response = Slotgame.stateMachine.GetCommandByButton(Command.Button.SOFTKEY);
+          BririvanSoundsScript.Play("BrRgDivide");
           break;
 
         default:
@@ -218,28 +217,28 @@ public class BlackRedRiskScript : UnityEngine.MonoBehaviour {
           break;
       }
 
-      DandBScript.UnlightButtons();
+      BririvanDandBScript.UnlightButtons();
       mPressedButton = EnumPressedButtons.NONE;
 
 
       // br_result must be refreshed here, because the loop condition reads Won and PeakBetStep
       // from it.
       if (collected_flag == false) {
-        Slotgame.GetNextResponse(selected_response);
-        br_result = Slotgame.GetBlackRedResult();
+        Slotgame.DispatchCommand(selected_response);
+        br_result = Slotgame.blackRedRiskGame.CurrentResult;
 
 
         mCardsScript.ShowResult();
-        DandBScript.WinningDigits.Value = Slotgame.GetWinSum();
+        BririvanDandBScript.WinningDigits.Value = Slotgame.creditMeter.Winning;
 
         // if the button press took us into a peak phase
-        if (br_result.PeakBetStep) {
+        if (br_result.blackRedState == BlackRedResult.BlackRedState.PEAK) {
           // Blocks until the peak sound ends or the screen is tapped. Win and stake digits are not
           // updated in this branch.
           yield return StartCoroutine("PeakAniCoR");
         } else {
-          mWinDigits.Value = br_result.NextWinSum;
-          mStakeDigits.Value = br_result.NextWagerStep;
+          mWinDigits.Value = br_result.nextWinSum;
+          mStakeDigits.Value = br_result.nextStake;
         }
       }
 
@@ -249,26 +248,26 @@ public class BlackRedRiskScript : UnityEngine.MonoBehaviour {
         yield return null;
       }
 
-    } while ((collected_flag == false) && (br_result.PeakBetStep == false) && (br_result.Won == true));
+    } while ((collected_flag == false) && (br_result.blackRedState != BlackRedResult.BlackRedState.PEAK) && (br_result.blackRedState != BlackRedResult.BlackRedState.LOSS));
 
 
     // PeakAniCoR already stopped BrRgLoop, so the end sound plays only when no peak was reached.
-    if (br_result.PeakBetStep == false) {
-      SoundsScript.Stop("BrRgLoop");
-      SoundsScript.Play("BrRgLoopEnd");
+    if (br_result.blackRedState != BlackRedResult.BlackRedState.PEAK) {
+      BririvanSoundsScript.Stop("BrRgLoop");
+      BririvanSoundsScript.Play("BrRgLoopEnd");
     }
 
     // get next result from server //
-    Slotgame.GetNextResponse(Slotgame.GameActionId.FINISH_GAME);
-    DandBScript.UnlightButtons();
+    Slotgame.DispatchCommand(new Command(Command.Type.COLLECT, Command.Button.START));
+    BririvanDandBScript.UnlightButtons();
 
     // After a played card the pause keeps the result visible. Collecting fades out straight away.
     if (collected_flag == false) {
       yield return new UnityEngine.WaitForSeconds(1.0f);
     }
 
-    CrossFadeScript.FadeOut();
-    while (CrossFadeScript.IsFadingFlag) {
+    BririvanCrossFadeScript.FadeOut();
+    while (BririvanCrossFadeScript.IsFadingFlag) {
       yield return null;
     }
 
@@ -276,7 +275,7 @@ public class BlackRedRiskScript : UnityEngine.MonoBehaviour {
     UnityEngine.Camera.main.cullingMask = mMemCullingMask;
     // Restores what Awake changed. Deactivating the parent ends this coroutine, so that comes
     // last.
-    DandBScript.ButtonMsgReceivingObject = mMemButtonMsgReceivingObject;
+    BririvanDandBScript.ButtonMsgReceivingObject = mMemButtonMsgReceivingObject;
     transform.parent.gameObject.SetActive(false);
   }
 
@@ -289,8 +288,8 @@ public class BlackRedRiskScript : UnityEngine.MonoBehaviour {
     // reset mPressedButton to prevent peak-game end //
     mPressedButton = EnumPressedButtons.NONE;
 
-    SoundsScript.Stop("BrRgLoop");
-    SoundsScript.Play("BrRgPeakWin");
+    BririvanSoundsScript.Stop("BrRgLoop");
+    BririvanSoundsScript.Play("BrRgPeakWin");
 
     // disable divide-button
     mDivideButtonScript.Enable(false);
@@ -299,11 +298,11 @@ public class BlackRedRiskScript : UnityEngine.MonoBehaviour {
     StartCoroutine("SubPeakAniCoR");
     // The sound's length sets the duration. Stopping SubPeakAniCoR before its 6.5 s wait ends
     // means the logo is never shown.
-    while (SoundsScript.IsPlaying("BrRgPeakWin")) {
+    while (BririvanSoundsScript.IsPlaying("BrRgPeakWin")) {
 
       if (mPressedButton == EnumPressedButtons.SCREEN) {
 
-        SoundsScript.Stop("BrRgPeakWin", 0.5f);
+        BririvanSoundsScript.Stop("BrRgPeakWin", 0.5f);
         break; // while
       }
 
@@ -331,7 +330,7 @@ public class BlackRedRiskScript : UnityEngine.MonoBehaviour {
   /// Only presses count. Divide is ignored while disabled, so a disabled button can never select
   /// the divide action.
   /// </summary>
-  private void OnButton(OnButtonScript button) {
+  private void OnButton(BririvanOnButtonScript button) {
 
     if (button.ButtonPressedFlag) {
       switch (button.ButtonName) {
@@ -395,9 +394,9 @@ public class BlackRedRiskScript : UnityEngine.MonoBehaviour {
   // members for scripts //
 
   private DivideButtonScript mDivideButtonScript;
-  private SpriteDigitsScript mPeakDigits;
-  private SpriteDigitsScript mWinDigits;
-  private SpriteDigitsScript mStakeDigits;
+  private BririvanSpriteDigitsScript mPeakDigits;
+  private BririvanSpriteDigitsScript mWinDigits;
+  private BririvanSpriteDigitsScript mStakeDigits;
 
   private SpriteFrameAniScript mAniPeak;
   private SpriteFrameAniScript mAniLogo;

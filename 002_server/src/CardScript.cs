@@ -1,6 +1,5 @@
 using System.Collections.Generic;
-using de.prirorio.server.gamingbase.slotmachine;
-using de.prirorio.server.gamingbase.model.card;
+using welrara;
 
 /// <summary>
 /// One card. It holds a sprite per suit and shows the one for the current suit, with the rank as
@@ -21,7 +20,7 @@ public class CardScript : UnityEngine.MonoBehaviour {
 
   // member functions //
 
-  public void Set(Card.CardSuit suit, Card.CardRank rank, bool showCardFlag) {
+  public void Set(Card.CSuit suit, Card.CRank rank, bool showCardFlag) {
 
     // set current visible card //
 
@@ -72,13 +71,13 @@ public class CardScript : UnityEngine.MonoBehaviour {
   private void Awake() {
 
     // Set reads this map, so it must be filled before Set is called.
-    mSuitList.Add(Card.CardSuit.DIAMOND, Diamonds.GetComponent<SpriteScript>());
-    mSuitList.Add(Card.CardSuit.HEART, Hearts.GetComponent<SpriteScript>());
-    mSuitList.Add(Card.CardSuit.SPADES, Spades.GetComponent<SpriteScript>());    
-    mSuitList.Add(Card.CardSuit.CLUB, Clubs.GetComponent<SpriteScript>());
+    mSuitList.Add(Card.CSuit.DIAMONDS, Diamonds.GetComponent<SpriteScript>());
+    mSuitList.Add(Card.CSuit.HEARTS, Hearts.GetComponent<SpriteScript>());
+    mSuitList.Add(Card.CSuit.SPADES, Spades.GetComponent<SpriteScript>());    
+    mSuitList.Add(Card.CSuit.CLUBS, Clubs.GetComponent<SpriteScript>());
 
     // set all renderer to false //
-    foreach (KeyValuePair<Card.CardSuit, SpriteScript> kvp in mSuitList) {
+    foreach (KeyValuePair<Card.CSuit, SpriteScript> kvp in mSuitList) {
       kvp.Value.GetComponent<UnityEngine.Renderer>().enabled = false;
     }
   }
@@ -88,7 +87,7 @@ public class CardScript : UnityEngine.MonoBehaviour {
 
   private SpriteScript mCurrentCard;
 
-  private SortedList<Card.CardSuit, SpriteScript> mSuitList = new SortedList<Card.CardSuit, SpriteScript>();
+  private SortedList<Card.CSuit, SpriteScript> mSuitList = new SortedList<Card.CSuit, SpriteScript>();
 
   private bool mVisibleFlag = true;
 }

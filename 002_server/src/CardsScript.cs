@@ -1,9 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 
-using de.prirorio.server.gamingbase.model.card;
-using de.prirorio.server.gamingbase.slotmachine;
-using de.prirorio.server.gamingbase.model.game.risk.blackred;
+using welrara;
 
 /// <summary>
 /// Row of drawn cards. A win adds the new card, shifts the row and drops the oldest. A loss only
@@ -49,7 +47,7 @@ public class CardsScript : UnityEngine.MonoBehaviour {
 
     // Each card steps 45 right, 10 up and 2 nearer. The fourth card sits at (135, 30, -6). All
     // stay hidden until ShowCards.
-    foreach (Card card in Slotgame.GetBlackRedResult().getDrawnCards()) {
+    foreach (Card card in Slotgame.blackRedRiskGame.CurrentResult.cards) {
       CardScript cs = InstantiateCard(card, true);
 
       cs.transform.localPosition = next_card_pos;
@@ -87,7 +85,7 @@ public class CardsScript : UnityEngine.MonoBehaviour {
     mShowingCards = true;
     foreach (CardScript cs in mCardScriptList) {
       cs.VisibleFlag = true;
-      SoundsScript.Play("BrRgTable");
+      BririvanSoundsScript.Play("BrRgTable");
       // Shows one card every 0.1 s. IsShowingCards stays true until all are shown.
       yield return new UnityEngine.WaitForSeconds(0.1f);
     }
@@ -97,17 +95,17 @@ public class CardsScript : UnityEngine.MonoBehaviour {
   private IEnumerator ShowResultCoR() {
 
     mShowingResult = true;
-    BlackRedResult br_result = Slotgame.GetBlackRedResult();
+    BlackRedResult br_result = Slotgame.blackRedRiskGame.CurrentResult;
 
     // Without a new card nothing is animated and the flag clears at once.
-    if (br_result.Card != null) {
+    if ((br_result.blackRedState != BlackRedResult.BlackRedState.INITIAL) && (br_result.blackRedState != BlackRedResult.BlackRedState.DIVIDE)) {
 
-      switch (br_result.Won) {
+      switch (br_result.blackRedState != BlackRedResult.BlackRedState.LOSS) {
         case true:
-          yield return StartCoroutine(AnimateWin(br_result.Card));
+          yield return StartCoroutine(AnimateWin(br_result.cards[br_result.cards.Count - 1]));
           break;
         case false:
-          yield return StartCoroutine(AnimateLoss(br_result.Card));
+          yield return StartCoroutine(AnimateLoss(br_result.cards[br_result.cards.Count - 1]));
           break;
       }
     }
@@ -116,7 +114,7 @@ public class CardsScript : UnityEngine.MonoBehaviour {
 
   private IEnumerator AnimateLoss(Card newCard) {
 
-    SoundsScript.Play("BrRgMove");
+    BririvanSoundsScript.Play("BrRgMove");
 
     // create new card //
     CardScript cs = InstantiateCard(newCard, false);
@@ -129,12 +127,12 @@ public class CardsScript : UnityEngine.MonoBehaviour {
       yield return null;
     }
 
-    SoundsScript.Play("BrRgNeg");
+    BririvanSoundsScript.Play("BrRgNeg");
   }
 
   private IEnumerator AnimateWin(Card newCard) {
 
-    SoundsScript.Play("BrRgMove");
+    BririvanSoundsScript.Play("BrRgMove");
 
     // save current card's position //
     UnityEngine.Vector3 cur_pos = transform.localPosition;
@@ -171,7 +169,7 @@ public class CardsScript : UnityEngine.MonoBehaviour {
     // reset position //
     transform.localPosition = cur_pos;
 
-    SoundsScript.Play("BrRgPos");
+    BririvanSoundsScript.Play("BrRgPos");
   }
 
 
