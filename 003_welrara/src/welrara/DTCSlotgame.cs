@@ -29,7 +29,7 @@ namespace welrara
             // Stake steps offered by the credit meter; the first step is zero.
             int[] stakeSteps = { 0, 5, 10, 20, 50, 100, 200 };
 
-            CreditMeter creditMeter = CreditMeter.getInstance(stakeSteps, Slotgame.unlimitedMoney, Slotgame.initialCredits);
+            CreditMeter creditMeter = CreditMeter.getInstance(stakeSteps, unlimitedMoney, initialCredits);
 
             return creditMeter;
         }
@@ -73,22 +73,22 @@ namespace welrara
 
         override protected Matrix GenerateWintestMatrix()
         {
-            Matrix matrix = new Matrix(3, 3);
+            Matrix matrix = new Matrix(model.matrixWidth, model.matrixHeight);
 
             // Feature and free-game test modes share one all-cherry layout.
-            if (Slotgame.mode == Slotgame.Mode.WINTEST_FEATURE || Slotgame.mode == Slotgame.Mode.WINTEST_FREEGAMES)
+            if (mode == Slotgame.Mode.WINTEST_FEATURE || mode == Slotgame.Mode.WINTEST_FREEGAMES)
             {
                 matrix.SetReelSymbolsAt(0, DTCSymbols.CHERRY, DTCSymbols.CHERRY, DTCSymbols.CHERRY, DTCSymbols.CHERRY, DTCSymbols.CHERRY, DTCSymbols.CHERRY, DTCSymbols.CHERRY);
                 matrix.SetReelSymbolsAt(1, DTCSymbols.CHERRY, DTCSymbols.CHERRY, DTCSymbols.CHERRY, DTCSymbols.CHERRY, DTCSymbols.CHERRY, DTCSymbols.CHERRY, DTCSymbols.CHERRY, DTCSymbols.CHERRY, DTCSymbols.CHERRY, DTCSymbols.CHERRY);
                 matrix.SetReelSymbolsAt(2, DTCSymbols.CHERRY, DTCSymbols.CHERRY, DTCSymbols.CHERRY, DTCSymbols.CHERRY, DTCSymbols.CHERRY, DTCSymbols.CHERRY, DTCSymbols.CHERRY, DTCSymbols.CHERRY, DTCSymbols.CHERRY, DTCSymbols.CHERRY, DTCSymbols.CHERRY, DTCSymbols.CHERRY, DTCSymbols.CHERRY);
             }
-            else if (Slotgame.mode == Slotgame.Mode.WINTEST_WIN)
+            else if (mode == Slotgame.Mode.WINTEST_WIN)
             {
                 matrix.SetReelSymbolsAt(0, DTCSymbols.CHERRY, DTCSymbols.MERKURSUN, DTCSymbols.PLUM, DTCSymbols.CHERRY, DTCSymbols.CHERRY, DTCSymbols.CHERRY, DTCSymbols.CHERRY);
                 matrix.SetReelSymbolsAt(1, DTCSymbols.CHERRY, DTCSymbols.MERKURSUN, DTCSymbols.PLUM, DTCSymbols.CHERRY, DTCSymbols.CHERRY, DTCSymbols.CHERRY, DTCSymbols.CHERRY, DTCSymbols.CHERRY, DTCSymbols.CHERRY, DTCSymbols.CHERRY);
                 matrix.SetReelSymbolsAt(2, DTCSymbols.CHERRY, DTCSymbols.MERKURSUN, DTCSymbols.PLUM, DTCSymbols.ORANGE, DTCSymbols.CHERRY, DTCSymbols.CHERRY, DTCSymbols.CHERRY, DTCSymbols.CHERRY, DTCSymbols.CHERRY, DTCSymbols.CHERRY, DTCSymbols.CHERRY, DTCSymbols.CHERRY, DTCSymbols.CHERRY);
             }
-            else if (Slotgame.mode == Slotgame.Mode.WINTEST_LOSS)
+            else if (mode == Slotgame.Mode.WINTEST_LOSS)
             {
                 matrix.SetReelSymbolsAt(0, DTCSymbols.CHERRY, DTCSymbols.PLUM, DTCSymbols.PLUM, DTCSymbols.LEMON, DTCSymbols.LEMON, DTCSymbols.CHERRY, DTCSymbols.CHERRY);
                 matrix.SetReelSymbolsAt(1, DTCSymbols.LEMON, DTCSymbols.PLUM, DTCSymbols.PLUM, DTCSymbols.LEMON, DTCSymbols.CHERRY, DTCSymbols.CHERRY, DTCSymbols.CHERRY, DTCSymbols.CHERRY, DTCSymbols.LEMON, DTCSymbols.LEMON);
@@ -98,7 +98,7 @@ namespace welrara
             {
                 // Any other mode is reset to NORMAL before falling back to the base layout, so an
                 // unrecognised test mode is used only once.
-                Slotgame.mode = Slotgame.Mode.NORMAL;
+                mode = Slotgame.Mode.NORMAL;
                 return base.GenerateWintestMatrix();
             }
 

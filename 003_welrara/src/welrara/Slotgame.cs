@@ -175,12 +175,12 @@ namespace welrara
 		}
 
 		/// <summary>
-		/// This may only be called while the state machine is in INIT, and it moves it to
+		/// This may only be called while the state machine is in INITIAL_STATE, and it moves it to
 		/// PLAYING_SLOTGAME. A second call throws.
 		/// </summary>
 		public static InitResult Init ()
 		{
-			if (stateMachine.currentState.type != State.Type.INIT) {
+			if (stateMachine.currentState.type != State.Type.INITIAL_STATE) {
 				throw new Exception ("Cannot call init ");
 			}
 			Matrix initMatrix = new Matrix (model.matrixWidth, model.matrixHeight);
@@ -201,17 +201,17 @@ namespace welrara
 		}
 
 		/// <summary>
-		/// Restores a saved grid and credit count instead of rolling a new grid. The same INIT-only
+		/// Restores a saved grid and credit count instead of rolling a new grid. The same INITIAL_STATE-only
 		/// rule applies.
 		/// </summary>
 		public static InitResult Init (Matrix reconstructedInitMatrix, int initCredits)
 		{
-			if (stateMachine.currentState.type != State.Type.INIT) {
+			if (stateMachine.currentState.type != State.Type.INITIAL_STATE) {
 				throw new Exception ("Cannot call init ");
 			}
 
-			creditMeter.CheckStakeValue ();
 			creditMeter.Credits = initCredits;
+			creditMeter.CheckStakeValue ();
 
 			InitResult result = new InitResult (reconstructedInitMatrix);
 

@@ -1,0 +1,19 @@
+/// <summary>
+/// A matrix position: x is the reel, y the row.
+/// </summary>
+public class Point2D
+{
+    public readonly int x;
+    public readonly int y;
+
+    public Point2D(int x, int y)
+    {
+        this.x = x;
+        this.y = y;
+    }
+
+    public Point2D GetShiftedPosition(int dx, int dy)
+    {
+        return new Point2D(x + dx, y + dy);
+    }
+}
