@@ -1662,6 +1662,10 @@ namespace UnityEngine
 		public Material material, sharedMaterial;
 	}
 
+	public class MeshRenderer : Renderer
+	{
+	}
+
 	// Named states with blank placeholder clips (length 0): a played clip ends at once.
 	public class Animation : Behaviour
 	{
