@@ -16,15 +16,21 @@ public class BririvanOnButtonScript : UnityEngine.MonoBehaviour {
 
   // member functions //
 
-  private void OnMouseDown() {
+  /// <summary>
+  /// A mouse press counts when this button's collider is the nearest one under the pointer.
+  /// </summary>
+  private void Update() {
 
-    mButtonPressedFlag = true;
-    welrara.BririvanDandBScript.OnButtonPressed(this);
-  }
-
-  private void OnMouseUp() {
-
-    mButtonPressedFlag = false;
+    if (UnityEngine.Input.GetMouseButtonDown(0)) {
+      UnityEngine.RaycastHit[] hits = UnityEngine.Physics.RaycastAll(
+        UnityEngine.Camera.main.ScreenPointToRay(UnityEngine.Input.mousePosition), float.MaxValue);
+      if ((hits.Length > 0) && (hits[0].collider.gameObject == gameObject)) {
+        mButtonPressedFlag = true;
+        welrara.BririvanDandBScript.OnButtonPressed(this);
+      }
+    } else if (!UnityEngine.Input.GetMouseButton(0)) {
+      mButtonPressedFlag = false;
+    }
   }
 
 

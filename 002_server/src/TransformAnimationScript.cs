@@ -32,7 +32,7 @@ public class TransformAnimationScript : UnityEngine.MonoBehaviour {
 
     mTime += deltaTime;
     mMovingFlag = mTime < Duration;
-    transform.localPosition = mMovingFlag ? UnityEngine.Vector3.Lerp(mFrom, mTo, mTime / Duration) : mTo;
+    transform.localPosition = mMovingFlag ? mFrom + (mTo - mFrom) * (mTime / Duration) : mTo;
   }
 
 
