@@ -1,6 +1,7 @@
 // Scene code for bririvan's black/red gamble screen (002: BlackRedRiskScript, CardsScript, CardScript): the
 // BlackRedRiskPrefab as the level holds it, and the level objects it works with (camera, game logic, the D&B with
-// its buttons and digits, cross fade, sounds). bririvan's level reuses BuildPrefab, BuildDandB and BuildSounds.
+// its buttons and digits, cross fade, sounds). bririvan's level reuses BuildPrefab, BuildDandB,
+// BuildCrossFade and BuildSounds.
 // No art: sprites are blank placeholders; the sounds are blank clips, only BrRgPeakWin keeps its 6.5 s.
 using UnityEngine;
 using welrara;
@@ -61,10 +62,18 @@ public static class BlackRedScene
 		cam.orthographicSize = 320;
 		new GameObject ("PrirorioGameLogic").AddComponent<DTCSlotgame> ();
 		BuildDandB (receiver);
-		GameObject fade = Sprite (new GameObject ("CrossFade"));
-		fade.transform.localPosition = new Vector3 (0, 0, -500);
-		fade.AddComponent<BririvanCrossFadeScript> ();
+		BuildCrossFade ();
 		BuildSounds ();
+	}
+
+	// The black cover in front of everything, hidden until a fade out.
+	public static GameObject BuildCrossFade ()
+	{
+		GameObject go = Sprite (new GameObject ("CrossFade"));
+		go.transform.localPosition = new Vector3 (0, 0, -500);
+		go.GetComponent<Renderer> ().enabled = false;
+		go.AddComponent<BririvanCrossFadeScript> ();
+		return go;
 	}
 
 	// The D&B: digits, buttons (with a screen-wide "Screen" button behind them), drop-down menu, hiscore hint.

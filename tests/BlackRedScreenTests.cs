@@ -80,12 +80,13 @@ public class BlackRedScreenTests : System.IDisposable
 	public void ShowScreen_FadesInRevealsCardsOneByOneAndShowsPeakWinAndStake ()
 	{
 		GameObject screen = Open (100, 1);
-		Assert.True (BririvanCrossFadeScript.IsFadingFlag == false && Row ().All (c => c == ""));
+		Renderer cover = GameObject.Find ("CrossFade").GetComponent<Renderer> ();
+		Assert.True (cover.enabled && Row ().All (c => c == ""));
 		StandInPlayer.Step (1f / 30);
 		Assert.True (BririvanCrossFadeScript.IsFadingFlag);
 		while (Row ().All (c => c == ""))
 			StandInPlayer.Step (1f / 30);
-		Assert.False (BririvanCrossFadeScript.IsFadingFlag);
+		Assert.False (cover.enabled || BririvanCrossFadeScript.IsFadingFlag);
 		Assert.Equal (1, Row ().Count (c => c != ""));
 		StandInPlayer.Run (0.4f);
 		Assert.Equal (Expected (Slotgame.blackRedRiskGame.CurrentResult.cards), Row ());
