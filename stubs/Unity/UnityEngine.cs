@@ -359,6 +359,11 @@ namespace UnityEngine
 			return mGameObject.GetComponent (type);
 		}
 
+		public T[] GetComponents<T> () where T : class
+		{
+			return mGameObject.GetComponents<T> ();
+		}
+
 		public Component GetComponent (string type)
 		{
 			return mGameObject.GetComponent (type);
@@ -390,15 +395,18 @@ namespace UnityEngine
 		}
 
 		// Unity calls its messages (Awake, Start, OnDestroy, SendMessage receivers...) whatever their access level.
-		// A receiver that returns IEnumerator runs as a coroutine.
-		internal bool Call (string method, object[] args, bool optionalArg)
+		// A receiver that returns IEnumerator runs as a coroutine. coerce converts a number to the parameter's type.
+		internal bool Call (string method, object[] args, bool optionalArg, bool coerce = false)
 		{
 			MethodInfo m = FindMethod (GetType (), method, args == null ? 0 : args.Length);
 			if (m == null && optionalArg && args != null)
 				m = FindMethod (GetType (), method, 0);
 			if (m == null)
 				return false;
-			object r = m.Invoke (this, m.GetParameters ().Length == 0 ? null : args);
+			ParameterInfo[] p = m.GetParameters ();
+			if (coerce && p.Length == 1 && p [0].ParameterType.IsPrimitive && args [0] is IConvertible)
+				args [0] = Convert.ChangeType (args [0], p [0].ParameterType);
+			object r = m.Invoke (this, p.Length == 0 ? null : args);
 			if (r is IEnumerator e && this is MonoBehaviour b)
 				b.StartCoroutine (e);
 			return true;
@@ -635,6 +643,11 @@ namespace UnityEngine
 				if (c is T t)
 					return t;
 			return null;
+		}
+
+		public T[] GetComponents<T> () where T : class
+		{
+			return components.OfType<T> ().ToArray ();
 		}
 
 		public Component GetComponent (Type type)
@@ -1608,9 +1621,9 @@ namespace UnityEngine
 
 		public Material (Material source)
 		{
-			shader = source.shader;
-			mainTexture = source.mainTexture;
-			color = source.color;
+			shader = source?.shader;
+			mainTexture = source?.mainTexture;
+			color = source?.color ?? Color.white;
 		}
 	}
 
