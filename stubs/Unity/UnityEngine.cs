@@ -20,7 +20,8 @@ namespace UnityEngine
 	// - Reset(): destroys every object (prefabs too), clears time, coroutines, invokes, input; reseeds Random with 0.
 	// - Scenes: scene builders by name; Application.LoadLevel / SceneManager.LoadScene destroy the current scene
 	//   (Single) and call the builder.
-	// - Prefab(name): a GameObject kept out of the scene (no Awake, Update, Find) for Instantiate to clone.
+	// - Prefab(name): a GameObject kept out of the scene (no Awake, Update, Find) for Instantiate to clone; like an
+	//   asset it outlives scene loads (not Reset). Children parented to it are part of it.
 	// - Input: PressKey(key) makes GetKeyDown true in the next frame and GetKeyUp in the one after;
 	//   MouseDown(screenPos) / MouseMove(screenPos) / MouseUp() drive button 0 and Input.mousePosition from the next
 	//   frame on; Click(screenPos) is a press in the next frame and a release in the one after.
@@ -33,7 +34,7 @@ namespace UnityEngine
 		internal static readonly List<Invocation> invokes = new List<Invocation> ();
 		internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode> (), keysUp = new HashSet<KeyCode> ();
 		static HashSet<KeyCode> keysQueued = new HashSet<KeyCode> ();
-		static readonly List<Action> inputQueued = new List<Action> ();
+		static readonly List<Action> inputQueued = new List<Action> (), inputLater = new List<Action> ();
 		internal static bool mouseHeld, mouseDown, mouseUp, inFrame;
 		internal static Vector3 mousePosition;
 		internal static int frame;
@@ -53,6 +54,8 @@ namespace UnityEngine
 			inputQueued.Clear ();
 			foreach (Action a in input)
 				a ();
+			inputQueued.AddRange (inputLater);
+			inputLater.Clear ();
 			Time.unscaledDeltaTime = seconds;
 			Time.deltaTime = seconds * Time.timeScale;
 			Time.time += Time.deltaTime;
@@ -111,6 +114,8 @@ namespace UnityEngine
 			keysUp.Clear ();
 			keysQueued.Clear ();
 			inputQueued.Clear ();
+			inputLater.Clear ();
+			Application.quitRequested = false;
 			mouseHeld = mouseDown = mouseUp = false;
 			mousePosition = Vector3.zero;
 			Time.time = Time.deltaTime = Time.unscaledDeltaTime = Time.realtimeSinceStartup = 0;
@@ -157,7 +162,10 @@ namespace UnityEngine
 		public static void Click (Vector3 screenPos)
 		{
 			MouseDown (screenPos);
-			inputQueued.Add (MouseUp);
+			inputLater.Add (() => {
+				mouseHeld = false;
+				mouseUp = true;
+			});
 		}
 
 		public static Vector3 ScreenPoint (Vector3 world)
@@ -298,7 +306,7 @@ namespace UnityEngine
 		{
 			for (Type t = from.GetType (); t != typeof(Component) && t != null; t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields (BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
-					if (!f.IsInitOnly && !f.IsNotSerialized)
+					if (!f.IsInitOnly && !f.IsDefined (typeof(NonSerializedAttribute)))
 						f.SetValue (to, Remap (f.GetValue (from), map));
 		}
 
@@ -489,12 +497,15 @@ namespace UnityEngine
 		internal IEnumerator routine;
 		internal string method;
 		internal bool done;
+		Coroutine waiter;
 		object wait;
 		float waitUntil;
 		int frame;
 
 		internal void Resume ()
 		{
+			if (done)
+				return;
 			if (owner.destroyed || !owner.mGameObject.activeInHierarchy) {
 				done = true;
 				return;
@@ -508,6 +519,7 @@ namespace UnityEngine
 			frame = StandInPlayer.frame;
 			if (!routine.MoveNext ()) {
 				done = true;
+				waiter?.Resume ();
 				return;
 			}
 			wait = routine.Current;
@@ -515,6 +527,8 @@ namespace UnityEngine
 				waitUntil = Time.time + w.seconds;
 			else if (wait is IEnumerator e)
 				wait = owner.StartCoroutine (e);
+			if (wait is Coroutine child)
+				child.waiter = this;
 		}
 	}
 
@@ -583,6 +597,10 @@ namespace UnityEngine
 			mActive = value;
 			if (value)
 				WakeUp ();
+			else
+				foreach (Coroutine c in StandInPlayer.coroutines)
+					if (!c.owner.Live)
+						c.done = true;
 		}
 
 		internal void WakeUp ()
