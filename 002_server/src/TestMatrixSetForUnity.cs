@@ -40,7 +40,7 @@ public abstract class TestMatrixSetForUnity : UnityEngine.MonoBehaviour {
 
     Matrix matrix = new Matrix(reelNum);
     for (int ri = 0; ri < reelNum; ri++) {
-      ReelExtract extract = new ReelExtract(3);
+      ReelExtract extract = new ReelExtract(reelHeight);
 
       for (int si = 0; si < reelHeight; si++) {
 
