@@ -92,7 +92,7 @@ public static class ServerStart
 			foreach (ReelSet reelSet in quota) {
 				var lengths = new List<string> ();
 				foreach (Reel reel in reelSet.Reels)
-					lengths.Add (reel.Symbols.Length + (reel.ReelDirection == Reel.Direction.TOP_DOWN ? "" : " " + reel.ReelDirection));
+					lengths.Add (reel.Symbols.Length.ToString ());
 				output.WriteLine ("  reel set " + reelSet.Id + " (" + quota.Quota + "), reel lengths: " + string.Join (" ", lengths));
 			}
 	}

@@ -270,7 +270,6 @@ namespace de.prirorio.server.gamingbase.slotmachine.evaluator
 		}
 	}
 
-	// Counts a run of one symbol along a line from the leftmost reel.
 	public class LeftEvaluator : Evaluator
 	{
 		public LeftEvaluator (Range range) : base (range)
@@ -278,7 +277,6 @@ namespace de.prirorio.server.gamingbase.slotmachine.evaluator
 		}
 	}
 
-	// Counts a symbol anywhere on the reels.
 	public class ScatterEvaluator : Evaluator
 	{
 		public ScatterEvaluator (Range range) : base (range)
@@ -359,8 +357,7 @@ namespace de.prirorio.server.gamingbase.slotmachine.reel
 	{
 		public enum Direction
 		{
-			TOP_DOWN,
-			BOTTOM_UP
+			TOP_DOWN
 		}
 
 		public ReelSymbol[] Symbols { get; private set; }
@@ -468,7 +465,6 @@ namespace de.prirorio.server.gamingbase.slotmachine.win.extension
 	{
 	}
 
-	// Awards FreeGames free games when Symbol shows in Range.
 	public class FreeGameExtender : WinExtender
 	{
 		public ReelSymbol Symbol { get; }
