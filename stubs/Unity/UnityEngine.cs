@@ -19,7 +19,9 @@ namespace UnityEngine
 	// - Run(seconds): Steps of 1/30 s until that much time has passed.
 	// - Reset(): destroys every object (prefabs too), clears time, coroutines, invokes, input; reseeds Random with 0.
 	// - Scenes: scene builders by name; Application.LoadLevel / SceneManager.LoadScene destroy the current scene
-	//   (Single) and call the builder.
+	//   (Single; OnDestroy runs) and call the builder; an unknown name logs an error. Application.loadedLevelName
+	//   is the name last loaded.
+	// - Pause(paused): sends OnApplicationPause(paused) to every active behaviour (IEnumerator ones run as coroutines).
 	// - Prefab(name): a GameObject kept out of the scene (no Awake, Update, Find) for Instantiate to clone; like an
 	//   asset it outlives scene loads (not Reset). Children parented to it are part of it.
 	// - Input: PressKey(key) makes GetKeyDown true in the next frame and GetKeyUp in the one after;
@@ -59,7 +61,6 @@ namespace UnityEngine
 			Time.unscaledDeltaTime = seconds;
 			Time.deltaTime = seconds * Time.timeScale;
 			Time.time += Time.deltaTime;
-			Time.realtimeSinceStartup += seconds;
 			List<MonoBehaviour> live = Behaviours ();
 			foreach (MonoBehaviour b in live)
 				if (!b.started && b.Live && b.enabled) {
@@ -118,7 +119,7 @@ namespace UnityEngine
 			Application.quitRequested = false;
 			mouseHeld = mouseDown = mouseUp = false;
 			mousePosition = Vector3.zero;
-			Time.time = Time.deltaTime = Time.unscaledDeltaTime = Time.realtimeSinceStartup = 0;
+			Time.time = Time.deltaTime = Time.unscaledDeltaTime = 0;
 			Time.timeScale = 1;
 			frame = 0;
 			pendingScene = null;
@@ -173,8 +174,20 @@ namespace UnityEngine
 			return Camera.main.WorldToScreenPoint (world);
 		}
 
+		// The player pausing (true) or resuming (false): OnApplicationPause(paused) on every active behaviour.
+		public static void Pause (bool paused)
+		{
+			foreach (MonoBehaviour b in Behaviours ())
+				if (b.Live)
+					b.Call ("OnApplicationPause", new object[] { paused }, false);
+		}
+
 		internal static void LoadScene (string scene, bool single)
 		{
+			if (!Scenes.ContainsKey (scene)) {
+				Debug.LogError ("Level '" + scene + "' couldn't be loaded: no scene builder of that name");
+				return;
+			}
 			if (inFrame) {
 				pendingScene = scene;
 				return;
@@ -1178,7 +1191,7 @@ namespace UnityEngine
 
 	public static class Time
 	{
-		public static float time, deltaTime, unscaledDeltaTime, realtimeSinceStartup;
+		public static float time, deltaTime, unscaledDeltaTime;
 		public static float timeScale = 1;
 	}
 
@@ -1445,9 +1458,11 @@ namespace UnityEngine
 		public string text;
 	}
 
-	// Text files are read from the first folder named Resources found beside the program or in an ancestor folder
-	// (searched one level down too, e.g. <repo>/001_part/Resources), or from the folder that the environment
-	// variable UNITY_RESOURCES names. Missing art (textures, atlases, audio, materials) is a blank placeholder.
+	// Text files are read from the folder that the environment variable UNITY_RESOURCES names (if set), then from the first
+	// folders named Resources found beside the program or in an ancestor folder up to the one holding the solution
+	// (*.slnx), each searched one level down too (e.g. <repo>/001_part/Resources). A path is the file name without
+	// extension; untyped loads take .txt/.json/.xml/.csv/.bytes or extensionless files. Anything else (textures,
+	// atlases, audio) is a blank placeholder, one per path and type.
 	public static class Resources
 	{
 		static readonly Dictionary<string, Object> placeholders = new Dictionary<string, Object> ();
@@ -1467,6 +1482,8 @@ namespace UnityEngine
 						foreach (DirectoryInfo sub in d.GetDirectories ())
 							if (Directory.Exists (System.IO.Path.Combine (sub.FullName, "Resources")))
 								folders.Add (System.IO.Path.Combine (sub.FullName, "Resources"));
+						if (d.GetFiles ("*.slnx").Length > 0)
+							break;
 					}
 				}
 				return folders;
