@@ -293,19 +293,26 @@ namespace UnityEngine
 
 		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation)
 		{
-			Object clone = Instantiate (original);
-			Transform t = clone is GameObject g ? g.transform : ((Component)clone).transform;
-			t.position = position;
-			t.rotation = rotation;
-			return clone;
+			return Clone (original, t => {
+				t.position = position;
+				t.rotation = rotation;
+			});
 		}
 
 		public static T Instantiate<T> (T original) where T : Object
+		{
+			return Clone (original, t => {
+			});
+		}
+
+		// Clones the object's hierarchy (placed before Awake runs on it) and returns the clone of original.
+		static T Clone<T> (T original, Action<Transform> place) where T : Object
 		{
 			GameObject source = original is GameObject g ? g : ((Component)(Object)original).gameObject;
 			Dictionary<Object, Object> map = new Dictionary<Object, Object> ();
 			GameObject clone = source.CloneInto (null, map);
 			clone.name = source.name + "(Clone)";
+			place (clone.transform);
 			foreach (KeyValuePair<Object, Object> pair in map)
 				if (pair.Key is Component c && !(c is Transform))
 					CopyFields (c, (Component)pair.Value, map);
@@ -433,13 +440,19 @@ namespace UnityEngine
 			return true;
 		}
 
+		static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo> ();
+
 		internal static MethodInfo FindMethod (Type type, string method, int argCount)
 		{
-			for (Type t = type; t != null && t != typeof(Component); t = t.BaseType)
+			if (methods.TryGetValue ((type, method, argCount), out MethodInfo found))
+				return found;
+			for (Type t = type; t != null && t != typeof(Component) && found == null; t = t.BaseType)
 				foreach (MethodInfo m in t.GetMethods (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if (m.Name == method && m.GetParameters ().Length == argCount)
-						return m;
-			return null;
+					if (m.Name == method && m.GetParameters ().Length == argCount) {
+						found = m;
+						break;
+					}
+			return methods [(type, method, argCount)] = found;
 		}
 	}
 
