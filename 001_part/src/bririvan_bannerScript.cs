@@ -162,9 +162,6 @@ public IEnumerator showComplete()
 	{
 		mainCon.switchGameMode( "normal" );
 		hide();
-		// In "end" mode hideComplete is called right away as well as again from the tween's
-		// onComplete, so its auto-start Invoke can be queued twice.
-		hideComplete();
 	}
 	else
 	{
@@ -203,6 +200,12 @@ public void hideComplete()
 	else if ( mainCon.autoTillWin )		mainCon.Invoke ( "startRound", 1 );
 	// The button lock is released only here, after the banner has fully gone.
 	if ( mainCon.buttonLock )			mainCon.buttonLock = false;
+}
+//////////////////////////////////////////////	
+public void displayDance ( bool para )
+{
+	danceL.enabled = para;
+	danceR.enabled = para;
 }
 //////////////////////////////////////////////	
 public void setText()

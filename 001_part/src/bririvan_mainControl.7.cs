@@ -125,37 +125,6 @@ public partial class bririvan_mainControl : MonoBehaviour
 
     }
 
-    /// <summary>
-    /// Earnings smaller than the bet skip the transfer. For example, with bet 10 and earnings 4, 4
-    /// - 10 is below zero, so nothing is booked.
-    /// </summary>
-    protected virtual IEnumerator earningsToPoints(bool backgroundFX)
-    {
-
-        if (this.earnings - this.bet < 0)
-            yield break;
-
-        Coroutine cor;
-        // When win mode has been cancelled in a background run, only the bet is taken off the
-        // display instead of animating the earnings.
-        if (backgroundFX)
-        {
-            if (!this.winModeCanceled)
-            {
-                cor = StartCoroutine (displayPoints (this.earnings));
-                yield return cor;
-            }
-            else
-            {
-                displayPointsBet (-(this.bet));
-            }
-        }
-        else
-        {
-            cor = StartCoroutine (displayPoints (this.earnings));
-            yield return cor;
-        }
-    }
 
 
     public virtual IEnumerator buttonClicked(String btn)
@@ -558,6 +527,14 @@ public partial class bririvan_mainControl : MonoBehaviour
                 }
         }
 
+    }
+
+    /// <summary>
+    /// Brings the reel view back after the paytable.
+    /// </summary>
+    public virtual void showMain()
+    {
+        cam.enabled = true;
     }
 
     /// <summary>

@@ -10,8 +10,36 @@ public partial class bririvan_mainControl : MonoBehaviour
 {
     internal sealed partial class s : GenericGenerator<YieldInstruction>
     {
+        internal bririvan_mainControl owner;
+
+        public s(bririvan_mainControl self_)
+        {
+            owner = self_;
+        }
+
+        public override IEnumerator<YieldInstruction> GetEnumerator() => new bririvan_mainControl.s.t(owner);
+
         internal sealed partial class t : GenericGeneratorEnumerator<YieldInstruction>, IEnumerator
         {
+            internal float dx, en, eo, ep;
+
+            internal int dy, ea, eb, el, em, eq, es, et, ev, ew, ey, ez, fb;
+
+            internal object ed, eg, ej;
+
+            internal IEnumerator ee, eh, ek;
+
+            internal int[] er;
+
+            internal GameObject[] eu, ex, fa;
+
+            internal bririvan_mainControl fc;
+
+            public t(bririvan_mainControl self_)
+            {
+                fc = self_;
+            }
+
             public override bool MoveNext()
             {
                 switch (_state)

@@ -1177,7 +1177,7 @@ public partial class bririvan_mainControl : MonoBehaviour
     private           int mMemCullingMask;
     private GameObject mLadderRiskGame;
 
-    public override void OnNewScoreAdded(int score)
+    public virtual void OnNewScoreAdded(int score)
     {
         // Reset the meter first, then read Credits, so points picks up the value after the reset.
         BririvanDebugScript.Log("OnNewScoreAdded", score);
@@ -1188,7 +1188,7 @@ public partial class bririvan_mainControl : MonoBehaviour
         savePoints = points;
     }
 
-    public override void OnDropDownMenuOpen(bool openFlag)
+    public virtual void OnDropDownMenuOpen(bool openFlag)
     {
         BririvanDebugScript.Log("OnDropDownMenuOpen", openFlag);
         // The points display is redrawn only when the menu closes, not when it opens.
@@ -1860,12 +1860,12 @@ public partial class bririvan_mainControl : MonoBehaviour
     public int earningsTemp;
     private bool startButtonPressed;
 
-    public override bool IsMenuEnabled()
+    public virtual bool IsMenuEnabled()
     {
         return menuEnabled;
     }
 
-    public override void SetMenuEnabled(bool bEnabled)
+    public virtual void SetMenuEnabled(bool bEnabled)
     {
         menuEnabled = bEnabled;
         // The flag and the drop-down menu are changed together so IsMenuEnabled always reports
@@ -1873,7 +1873,7 @@ public partial class bririvan_mainControl : MonoBehaviour
         welrara.BririvanDandBScript.EnableDropDownMenu(bEnabled);
     }
 
-    public override void Awake()
+    public virtual void Awake()
     {
         // Keeps the screen awake during play, including auto-start rounds with no touch input.
         Screen.sleepTimeout = SleepTimeout.NeverSleep;

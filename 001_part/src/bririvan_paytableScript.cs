@@ -89,6 +89,16 @@ public class bririvan_paytableScript : MonoBehaviour
 		mainCon = GameObject.Find("main").GetComponent("bririvan_mainControl") as bririvan_mainControl;
 	}
 
+	public virtual void show()
+	{
+		cam.enabled = true;
+	}
+
+	public virtual void hide()
+	{
+		cam.enabled = false;
+	}
+
 	/// <summary>
 	/// Multipliers per symbol row (1–6) for 5, 4 and 3 of a kind. Example: a bet of 2 gives 1000,
 	/// 100 and 10 in row 1.

@@ -42,7 +42,7 @@ namespace welrara
 			GS_BONUSGAME = 4,
 			GS_COLLECTORBET = 5,
 			GS_BLACKREDRISK = 6,
-			GS_LADDERRISK = 7
+			GS_LADDERRISK = 7, Attract, WinAttract, Win
 		}
 
 		public enum Mode
