@@ -19,7 +19,7 @@ public class LadderRiskScript : MonoBehaviour
 		BririvanDandBScript.ToggleCreditsWinningDisp(false);
 		LadderResult result = Slotgame.ladderRiskGame.CurrentResult;
 		BririvanDandBScript.WinningDigits.Value = result.GetTotalWin();
-		while (result.ladderState != LadderState.LOSS && result.ladderState != LadderState.PEAK)
+		while (result.ladderState != LadderResult.LadderState.LOSS && result.ladderState != LadderResult.LadderState.PEAK)
 		{
 			BririvanDandBScript.LightActiveButtons();
 			mPressedButton = null;
