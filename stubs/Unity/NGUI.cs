@@ -73,8 +73,13 @@ public class UILabel : UIWidget
 	}
 }
 
+// A blank placeholder atlas: it holds no sprites.
 public class UIAtlas : MonoBehaviour
 {
+	public List<string> GetListOfSprites ()
+	{
+		return new List<string> ();
+	}
 }
 
 public class UIPanel : MonoBehaviour
