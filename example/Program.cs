@@ -10,6 +10,8 @@ public static class Program
 		switch (mode) {
 		case "dtc":
 			return DtcStart.Run (args, Console.In, Console.Out);
+		case "bririvan":
+			return BririvanStart.Run (args, Console.In, Console.Out);
 		default:
 			Console.Error.WriteLine ("unknown mode: " + mode);
 			return 2;
