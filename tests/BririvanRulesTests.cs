@@ -10,9 +10,10 @@ static class BririvanLevel
 {
 	public static bririvan_mainControl Load (bool freshPrefs = true)
 	{
+		// the old level stores its state on destroy: into the old file
+		StandInPlayer.Reset ();
 		if (freshPrefs)
 			Environment.SetEnvironmentVariable ("PLAYERPREFS_FILE", Path.Combine (Path.GetTempPath (), "bririvan-test-" + Guid.NewGuid () + ".json"));
-		StandInPlayer.Reset ();
 		BririvanScene.Register ();
 		Application.LoadLevel (BririvanScene.Name);
 		welrara.Slotgame.rng = new System.Random (1);

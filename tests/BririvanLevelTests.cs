@@ -1,0 +1,194 @@
+// The jobs of the level "bririvan", one short seeded test each, played through the example's scene and its input
+// commands (press a D&B button, let time pass).
+using UnityEngine;
+using welrara;
+using Xunit;
+
+public class BririvanLevelTests
+{
+	static long Credits {
+		get { return BririvanDandBScript.CreditsDigits.Value; }
+	}
+
+	// Start on a winning layout: the win check runs as after a spin and the win mode follows.
+	static bririvan_mainControl Win ()
+	{
+		bririvan_mainControl main = BririvanLevel.Load ();
+		BririvanLevel.Layout (main, BririvanLevel.Winning);
+		main.StartCoroutine (main.checkWinPatterns ());
+		for (int i = 0; i < 400 && main.gameMode != "win"; i++)
+			StandInPlayer.Step (0.1f);
+		StandInPlayer.Run (1);
+		return main;
+	}
+
+	[Fact]
+	public void StartUpTakesDefaultCreditsRestoresAndHonoursReset ()
+	{
+		bririvan_mainControl main = BririvanLevel.Load ();
+		Assert.Equal (Slotgame.defaultCredits, main.points);
+		Assert.Equal (Slotgame.defaultCredits, Credits);
+		Assert.Equal (10, BririvanDandBScript.StakeDigits.Value);
+		BririvanLevel.Press ("Start");
+		StandInPlayer.Run (5);
+		long played = Credits;
+		Assert.NotEqual (Slotgame.defaultCredits, played);
+		main = BririvanLevel.Load (false);
+		Assert.Equal (played, Credits);
+		PlayerPrefs.SetInt (Slotgame.gameName + "_Reset", 1);
+		main = BririvanLevel.Load (false);
+		Assert.Equal (Slotgame.defaultCredits, Credits);
+		Assert.False (PlayerPrefs.HasKey (Slotgame.gameName + "_Reset"));
+	}
+
+	[Fact]
+	public void SpinBooksStakeMovesFiveReelsAndChecksResult ()
+	{
+		bririvan_mainControl main = BririvanLevel.Load ();
+		int top = main.symbolList0 [0].GetComponent<bririvan_spriteScript> ().getID ();
+		BririvanLevel.Press ("Start");
+		Assert.Equal (Slotgame.defaultCredits - 10, Credits);
+		Assert.False (main.startRoundPossible);
+		StandInPlayer.Run (1);
+		Assert.True (main.reel4Container.localPosition.y < -1000);
+		StandInPlayer.Run (4);
+		Assert.True (main.startRoundPossible);
+		Assert.Equal (0, main.reel4Container.localPosition.y, 1);
+		Assert.NotEqual (top, main.symbolList0 [0].GetComponent<bririvan_spriteScript> ().getID ());
+	}
+
+	[Fact]
+	public void WinLinesShownAndPointsCounted ()
+	{
+		bririvan_mainControl main = Win ();
+		Assert.True (main.earnings >= 215);
+		Assert.True (main.slideCounter == 0 && main.gameMode == "win");
+		int earnings = main.earnings;
+		BririvanLevel.Press ("Start");
+		StandInPlayer.Run (2);
+		Assert.Equal (Slotgame.defaultCredits + earnings, Credits);
+		Assert.Equal ("normal", main.gameMode);
+	}
+
+	[Fact]
+	public void CascadesAwardFreeGamesPlayedWithoutStake ()
+	{
+		bririvan_mainControl main = BririvanLevel.Load ();
+		BririvanLevel.Layout (main, BririvanLevel.NoWin);
+		main.slideCounter = 4;
+		main.StartCoroutine (main.checkWinPatterns ());
+		StandInPlayer.Run (12);
+		Assert.Equal ("freegame", main.gameMode);
+		Assert.Equal ("10", main.FGlabel2.text);
+		long credits = Credits;
+		BririvanLevel.Press ("Start");
+		Assert.Equal (credits, Credits);
+		Assert.Equal (1, main.freegamesPlayed);
+		for (int i = 0; i < 400 && main.freegames > 0; i++) {
+			BririvanLevel.Press ("Start");
+			StandInPlayer.Run (1);
+		}
+		Assert.Equal (0, main.freegames);
+		StandInPlayer.Run (12);
+		Assert.Equal ("normal", main.gameMode);
+	}
+
+	[Fact]
+	public void WinModeCollectsAfterTwentyFiveSeconds ()
+	{
+		bririvan_mainControl main = Win ();
+		int earnings = main.earnings;
+		StandInPlayer.Run (20);
+		Assert.Equal ("win", main.gameMode);
+		StandInPlayer.Run (8);
+		Assert.Equal ("normal", main.gameMode);
+		Assert.Equal (Slotgame.defaultCredits + earnings, Credits);
+	}
+
+	[Fact]
+	public void LadderRiskCollectsIntoThePoints ()
+	{
+		bririvan_mainControl main = Win ();
+		int earnings = main.earnings;
+		BririvanLevel.Press ("Left");
+		Assert.Equal ("ladder", main.gameMode);
+		Assert.Equal (earnings, BririvanDandBScript.WinningDigits.Value);
+		BririvanLevel.Press ("Start");
+		StandInPlayer.Run (3);
+		Assert.Equal ("normal", main.gameMode);
+		Assert.Equal (Slotgame.defaultCredits + earnings, Credits);
+	}
+
+	[Fact]
+	public void BetStepsWithLeftAndMaxWithRight ()
+	{
+		BririvanLevel.Load ();
+		foreach (int bet in new[] { 20, 30, 40, 50, 60, 80, 100, 150, 200, 10 }) {
+			BririvanLevel.Press ("Left");
+			StandInPlayer.Run (0.5f);
+			Assert.Equal (bet, BririvanDandBScript.StakeDigits.Value);
+		}
+		BririvanLevel.Press ("Right");
+		Assert.Equal (200, BririvanDandBScript.StakeDigits.Value);
+	}
+
+	[Fact]
+	public void PaytableShowsValuesForTheBetAndReturns ()
+	{
+		bririvan_mainControl main = BririvanLevel.Load ();
+		bririvan_paytableScript paytable = GameObject.Find ("UI paytable").GetComponent<bririvan_paytableScript> ();
+		BririvanLevel.Press ("Right");
+		StandInPlayer.Run (0.5f);
+		BririvanLevel.Press ("Paytable");
+		StandInPlayer.Run (2);
+		Assert.Equal ("paytable", main.gameMode);
+		Assert.True (paytable.cam.enabled);
+		Assert.Equal ("1000|00", paytable.label_1_5.text + "|" + paytable.label_1_5_s.text);
+		Assert.Equal ("3|00", paytable.label_5_3.text + "|" + paytable.label_5_3_s.text);
+		BririvanLevel.Press ("Reels");
+		StandInPlayer.Run (2);
+		Assert.Equal ("normal", main.gameMode);
+		Assert.False (paytable.cam.enabled);
+	}
+
+	[Fact]
+	public void MenuAutostartAndAutostartUntilWin ()
+	{
+		bririvan_mainControl main = BririvanLevel.Load ();
+		BririvanLevel.Press ("DropDownMenu");
+		Assert.True (BririvanDandBScript.IsDropDownMenuOpen);
+		BririvanLevel.Press ("Autostart");
+		BririvanLevel.Press ("DropDownMenu");
+		Assert.False (BririvanDandBScript.IsDropDownMenuOpen);
+		StandInPlayer.Run (20);
+		Assert.True (main.allBets >= 30);
+		BririvanLevel.Press ("DropDownMenu");
+		BririvanLevel.Press ("Autostart");
+		BririvanLevel.Press ("AutostartUntilWinning");
+		BririvanLevel.Press ("DropDownMenu");
+		for (int i = 0; i < 600 && main.gameMode != "win"; i++)
+			StandInPlayer.Step (0.1f);
+		Assert.Equal ("win", main.gameMode);
+	}
+
+	[Fact]
+	public void StateSavedAcrossRestartHiscoreHintAndVolume ()
+	{
+		bririvan_mainControl main = BririvanLevel.Load ();
+		PlayerPrefs.SetFloat ("volume", 0.25f);
+		BririvanLevel.Press ("Left");
+		BririvanLevel.Press ("Start");
+		StandInPlayer.Run (5);
+		long credits = Credits;
+		main = BririvanLevel.Load (false);
+		Assert.Equal (20, main.bet);
+		Assert.Equal (credits, Credits);
+		Assert.Equal (0.25f, BririvanSoundsScript.MasterVolume);
+		prirorio_highScoreMenuScript.msLowestScore = (int)credits + 1;
+		main.displayPointsBet (0);
+		Assert.False (GameObject.Find ("HighscoreHint") != null);
+		prirorio_highScoreMenuScript.msLowestScore = (int)credits;
+		main.displayPointsBet (0);
+		Assert.NotNull (GameObject.Find ("HighscoreHint"));
+	}
+}
