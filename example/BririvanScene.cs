@@ -11,7 +11,6 @@ public static class BririvanScene
 	public const string Name = "bririvan";
 	// UI units per world unit (the UI root's scale): a reel row is 136 units, the reels recycle below world y -0.7.
 	const float Units = 320;
-	static readonly string[] Buttons = { "Start", "Left", "Right", "DropDownMenu", "Paytable", "Reels" };
 
 	public static void Register ()
 	{
@@ -20,35 +19,18 @@ public static class BririvanScene
 
 	public static void Build ()
 	{
+		// the camera sees the D&B and the gamble screens in pixels
 		GameObject camera = Obj ("Main Camera", null, 0, 0);
 		camera.tag = "MainCamera";
-		camera.transform.localPosition = new Vector3 (0, 0, -10);
+		camera.transform.localPosition = new Vector3 (0, 0, -1000);
 		Camera cam = camera.AddComponent<Camera> ();
 		cam.orthographic = true;
-		cam.orthographicSize = 1;
+		cam.orthographicSize = 320;
 		Camera overlayCam = Obj ("OverlayCamera", camera.transform, 0, 0).AddComponent<Camera> ();
 		Camera paytableCam = Obj ("PaytableCamera", camera.transform, 0, 0).AddComponent<Camera> ();
-
-		GameObject fade = Obj ("CrossFade", null, 0, 0);
-		fade.AddComponent<MeshRenderer> ().enabled = false;
-		fade.AddComponent<BririvanCrossFadeScript> ();
-
-		// the D&B in world units, below the reels
-		GameObject dandbGo = Obj ("Displays&Buttons", null, 0, 0);
-		BririvanDandBScript dandb = dandbGo.AddComponent<BririvanDandBScript> ();
-		dandb.Stake = Digits ("Stake", dandbGo.transform, -1.2f);
-		dandb.Credits = Digits ("Credits", dandbGo.transform, 0);
-		dandb.Winning = Digits ("Winning", dandbGo.transform, 0);
-		dandb.Winning.SetActive (false);
-		dandb.Background = Obj ("Background", dandbGo.transform, 0, 0).AddComponent<SpriteScript> ();
-		dandb.HighscoreHint = Obj ("HighscoreHint", dandbGo.transform, 0, 0);
-		dandb.DropDownMenu = Obj ("DropDownMenu", dandbGo.transform, 0, 0);
-		Button ("Autostart", dandb.DropDownMenu.transform, -0.5f, 0.5f);
-		Button ("AutostartUntilWinning", dandb.DropDownMenu.transform, 0.5f, 0.5f);
-		dandb.DropDownMenu.SetActive (false);
-		dandb.Buttons = new BririvanOnButtonScript[Buttons.Length];
-		for (int i = 0; i < Buttons.Length; i++)
-			dandb.Buttons [i] = Button (Buttons [i], dandbGo.transform, -1.25f + i * 0.5f, -0.9f);
+		camera.SetActive (true);
+		BlackRedScene.BuildCrossFade ();
+		BlackRedScene.BuildSounds ();
 
 		GameObject logic = Obj ("PrirorioGameLogic", null, 0, 0);
 		logic.AddComponent<DTCSlotgame> ().GameName = Name;
@@ -62,7 +44,7 @@ public static class BririvanScene
 
 		GameObject mainGo = Obj ("main", ui, 0, 0);
 		bririvan_mainControl main = mainGo.AddComponent<bririvan_mainControl> ();
-		dandb.ReceivingObject = mainGo;
+		BlackRedScene.BuildDandB (mainGo);
 		Wire (main, ui);
 		main.cam = cam;
 		main.overlayCam = overlayCam;
@@ -88,8 +70,8 @@ public static class BririvanScene
 			ghost.cornerList [i] = new Vector2 (i % 2 == 0 ? -1.4f : 1.4f, 0.9f - i * 0.1f);
 		main.LadderRiskPrefab = StandInPlayer.Prefab ("LadderRiskPrefab");
 		main.LadderRiskPrefab.AddComponent<LadderRiskScript> ();
-		Button ("Divide", main.LadderRiskPrefab.transform, 1.25f, -0.65f);
-		main.BlackRedRiskPrefab = BlackRedRiskPrefab ();
+		Button ("Divide", main.LadderRiskPrefab.transform, 330, -200);
+		main.BlackRedRiskPrefab = BlackRedScene.BuildPrefab ();
 
 		GameObject paytable = Obj ("UI paytable", ui, 0, 0);
 		Wire (paytable.AddComponent<bririvan_paytableScript> (), paytable.transform);
@@ -121,14 +103,8 @@ public static class BririvanScene
 			typeof(bririvan_lineDisplayScript).GetField ("combo" + i).SetValue (lines, combo);
 		}
 
-		foreach (GameObject go in new[] { camera, fade, dandbGo, logic, root })
-			go.SetActive (true);
-	}
-
-	// The black/red gamble screen of issue 4 (002's BlackRedRiskScript) as the level's prefab.
-	static GameObject BlackRedRiskPrefab ()
-	{
-		return StandInPlayer.Prefab ("BlackRedRiskPrefab");
+		logic.SetActive (true);
+		root.SetActive (true);
 	}
 
 	// An inactive object (activated with its root), at (x, y) in its parent's units.
@@ -160,26 +136,15 @@ public static class BririvanScene
 		return go;
 	}
 
-	// A D&B button: pressed by a click on its box.
+	// A button of a gamble screen: pressed by a click on its box.
 	static BririvanOnButtonScript Button (string name, Transform parent, float x, float y)
 	{
 		GameObject go = Obj (name, parent, x, y);
-		go.AddComponent<BoxCollider> ().size = new Vector3 (0.4f, 0.15f, 1);
+		go.transform.localPosition = new Vector3 (x, y, -10);
+		go.AddComponent<BoxCollider> ().size = new Vector3 (120, 60, 10);
 		BririvanOnButtonScript button = go.AddComponent<BririvanOnButtonScript> ();
 		button.ButtonName = name;
 		return button;
-	}
-
-	// Digits with six digit sprites and the count sound.
-	static GameObject Digits (string name, Transform parent, float x)
-	{
-		GameObject go = Obj (name, parent, x, -0.75f);
-		go.AddComponent<AudioSource> ();
-		BririvanSpriteDigitsScript digits = go.AddComponent<BririvanSpriteDigitsScript> ();
-		digits.DigitSprites = new SpriteScript[6];
-		for (int i = 0; i < 6; i++)
-			digits.DigitSprites [i] = Obj ("digit" + i, go.transform, -i * 0.05f, 0).AddComponent<SpriteScript> ();
-		return go;
 	}
 
 	// The inspector fields every scene object of the level has: a child sprite or label per UISprite/UILabel field,

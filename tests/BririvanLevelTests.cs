@@ -4,8 +4,14 @@ using UnityEngine;
 using welrara;
 using Xunit;
 
-public class BririvanLevelTests
+public class BririvanLevelTests : System.IDisposable
 {
+	// the next test starts without the level
+	public void Dispose ()
+	{
+		StandInPlayer.Reset ();
+	}
+
 	static long Credits {
 		get { return BririvanDandBScript.CreditsDigits.Value; }
 	}

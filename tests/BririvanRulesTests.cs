@@ -48,8 +48,14 @@ static class BririvanLevel
 	}
 }
 
-public class BririvanRulesTests
+public class BririvanRulesTests : System.IDisposable
 {
+	// the next test starts without the level
+	public void Dispose ()
+	{
+		StandInPlayer.Reset ();
+	}
+
 	[Fact]
 	public void WinTablePaysSymbolTimesBet ()
 	{
