@@ -112,7 +112,7 @@ public class BririvanLevelTests : System.IDisposable
 	}
 
 	[Fact]
-	public void LadderRiskCollectsIntoThePoints ()
+	public void LadderAndCardRiskCollectIntoThePoints ()
 	{
 		bririvan_mainControl main = Win ();
 		int earnings = main.earnings;
@@ -122,7 +122,20 @@ public class BririvanLevelTests : System.IDisposable
 		BririvanLevel.Press ("Start");
 		StandInPlayer.Run (3);
 		Assert.Equal ("normal", main.gameMode);
-		Assert.Equal (Slotgame.defaultCredits + earnings, Credits);
+		long credits = Slotgame.defaultCredits + earnings;
+		Assert.Equal (credits, Credits);
+		BririvanLevel.Layout (main, BririvanLevel.Winning);
+		main.StartCoroutine (main.checkWinPatterns ());
+		for (int i = 0; i < 400 && main.gameMode != "win"; i++)
+			StandInPlayer.Step (0.1f);
+		StandInPlayer.Run (1);
+		BririvanLevel.Press ("Right");
+		StandInPlayer.Run (3);
+		Assert.Equal ("cards", main.gameMode);
+		BririvanLevel.Press ("Start");
+		StandInPlayer.Run (4);
+		Assert.Equal ("normal", main.gameMode);
+		Assert.Equal (credits + main.earnings, Credits);
 	}
 
 	[Fact]
