@@ -3,7 +3,6 @@ using System.Collections;
 
 public partial class bririvan_mainControl : MonoBehaviour
 {    
-
     public virtual void playIntroMovie() {
         Handheld.PlayFullScreenMovie("bririvanIntro.mp4", Color.black, FullScreenMovieControlMode.CancelOnInput, FullScreenMovieScalingMode.AspectFill);
     }

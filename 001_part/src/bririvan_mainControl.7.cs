@@ -125,8 +125,6 @@ public partial class bririvan_mainControl : MonoBehaviour
 
     }
 
-
-
     public virtual IEnumerator buttonClicked(String btn)
     {
         // The auto-till-win check comes before the button lock, so a Start press can stop that
