@@ -119,10 +119,14 @@ public class BririvanLevelTests : System.IDisposable
 		BririvanLevel.Press ("Left");
 		Assert.Equal ("ladder", main.gameMode);
 		Assert.Equal (earnings, BririvanDandBScript.WinningDigits.Value);
+		BririvanLevel.Press ("Left");
+		long ladder = BririvanDandBScript.WinningDigits.Value;
+		Assert.Equal (Slotgame.ladderRiskGame.CurrentResult.GetTotalWin (), ladder);
+		Assert.NotEqual (earnings, ladder);
 		BririvanLevel.Press ("Start");
 		StandInPlayer.Run (3);
 		Assert.Equal ("normal", main.gameMode);
-		long credits = Slotgame.defaultCredits + earnings;
+		long credits = Slotgame.defaultCredits + ladder;
 		Assert.Equal (credits, Credits);
 		BririvanLevel.Layout (main, BririvanLevel.Winning);
 		main.StartCoroutine (main.checkWinPatterns ());
