@@ -45,12 +45,12 @@ public class detailContentBox : MonoBehaviour
 		headline.text = tx;
 	}
 	
-	public new void setTopWidth(int wd)
+	public new void setTopWidth(float wd)
 	{
 		topWidth = (int)Mathf.Round(wd);
 	}
 	
-	public new void setFullWidth(int wd)
+	public new void setFullWidth(float wd)
 	{
 		fullWidth = (int)Mathf.Round(wd);
 	}

@@ -341,7 +341,7 @@ public partial class detailGUIscript : MonoBehaviour
 		Vector3 localPosition10 = contentLinkBox.transform.localPosition;
 		localPosition10.x = linkX;
 		contentLinkBox.transform.localPosition = localPosition10;
-		// Sent as float values while the receivers take int; the receivers round them.
+		// Sent as float values; the receivers round them.
 		contentBox.GetComponent("detailContentBox").SendMessage("setTopWidth", viewWidth / 2f - 30f - 10f);
 		contentBox.GetComponent("detailContentBox").SendMessage("setFullWidth", viewWidth - 30f - 10f - 20f);
 	}

@@ -660,7 +660,7 @@ public partial class mainControl : MonoBehaviour {
 	public void checkMenuID() {
 		if(boxesCreated && !stopped) {
 			foreach(menuBoxScript aBox in boxList) {
-				if(aBox.transform.localPosition.y == 0 && aBox.transform.position.x > -1 && aBox.transform.position.x < 1)
+				if(aBox.transform.localPosition.y == 0 && aBox.transform.position.x > -1 && aBox.transform.position.x < 1 && aBox.transform.position.z <= -3)
 					idx = aBox.getID();
 			}
 		}

@@ -1,0 +1,19 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Plays the intro movie where no full-screen movie player exists (editor, desktop). The movie is
+/// a blank placeholder.
+/// </summary>
+[Serializable]
+public class videoScript : MonoBehaviour
+{
+	public string introMovie = "mainIntro_s.mp4";
+	public bool introPlayed;
+	
+	public void playMainIntro()
+	{
+		introPlayed = true;
+		Debug.Log("intro: " + introMovie);
+	}
+}
