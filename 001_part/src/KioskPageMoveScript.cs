@@ -23,6 +23,7 @@ public class KioskPageMoveScript : MonoBehaviour
 	public float snapSpeed = 8;
 	
 	private bool mPressed;
+	private bool mHeld;
 	private bool mHoldSent;
 	private string mAxis = string.Empty;
 	private float mPressTime;
@@ -44,9 +45,12 @@ public class KioskPageMoveScript : MonoBehaviour
 			if (mPressed)
 				mSnapping = false;
 		}
-		if (mPressed && Input.GetMouseButton(0))
-			drag(Input.mousePosition - mPressMouse);
-		if (Input.GetMouseButtonUp(0)) {
+		if (Input.GetMouseButton(0)) {
+			mHeld = true;
+			if (mPressed)
+				drag(Input.mousePosition - mPressMouse);
+		} else if (mHeld) {
+			mHeld = false;
 			UpButtonFlag = mAxis == string.Empty;
 			if (mPressed && mAxis == "x")
 				snapTo(pageAfterSwipe(transform.localPosition.x - mPressPos.x));
