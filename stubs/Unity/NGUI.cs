@@ -82,6 +82,38 @@ public class UIPanel : MonoBehaviour
 	public Vector4 clipRange;
 }
 
+// Sends functionName (with this object as argument) to target, or to itself, when the UI camera delivers the trigger.
+public class UIButtonMessage : MonoBehaviour
+{
+	public enum Trigger
+	{
+		OnClick,
+		OnPress,
+		OnRelease
+	}
+
+	public GameObject target;
+	public string functionName;
+	public Trigger trigger = Trigger.OnClick;
+
+	void OnClick ()
+	{
+		if (trigger == Trigger.OnClick)
+			Send ();
+	}
+
+	void OnPress (bool isPressed)
+	{
+		if (isPressed ? trigger == Trigger.OnPress : trigger == Trigger.OnRelease)
+			Send ();
+	}
+
+	void Send ()
+	{
+		(target ?? gameObject).SendMessage (functionName, gameObject, SendMessageOptions.DontRequireReceiver);
+	}
+}
+
 public class UIAnchor : MonoBehaviour
 {
 }

@@ -1513,6 +1513,11 @@ namespace UnityEngine
 		public static string loadedLevelName = "";
 		public static bool quitRequested;
 
+		// The folder named by the environment variable PERSISTENT_DATA_PATH, else unity-persistent in the temp folder.
+		public static string persistentDataPath {
+			get { return Environment.GetEnvironmentVariable ("PERSISTENT_DATA_PATH") ?? System.IO.Path.Combine (System.IO.Path.GetTempPath (), "unity-persistent"); }
+		}
+
 		public static NetworkReachability internetReachability {
 			get { return NetworkReachability.ReachableViaLocalAreaNetwork; }
 		}
@@ -1631,6 +1636,7 @@ namespace UnityEngine
 		public Shader shader;
 		public Texture mainTexture;
 		public Color color = Color.white;
+		readonly Dictionary<string, Vector4> vectors = new Dictionary<string, Vector4> ();
 
 		public Material (Shader shader)
 		{
@@ -1642,6 +1648,11 @@ namespace UnityEngine
 			shader = source?.shader;
 			mainTexture = source?.mainTexture;
 			color = source?.color ?? Color.white;
+		}
+
+		public void SetVector (string propertyName, Vector4 vector)
+		{
+			vectors [propertyName] = vector;
 		}
 	}
 
