@@ -8,6 +8,8 @@ public static class Program
 	{
 		string mode = args.Length > 0 ? args [0] : "kiosk";
 		switch (mode) {
+		case "kiosk":
+			return KioskStart.Run (args, Console.In, Console.Out);
 		case "dtc":
 			return DtcStart.Run (args, Console.In, Console.Out);
 		default:

@@ -3,8 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// A settings switch. Its state shows as the toggled sprite; the buttons under one parent form a
-/// radio group for toggleOthers. A press reaches mainControl.UIbuttonClicked through the button's
-/// message.
+/// radio group for toggleOthers. A press goes to mainControl.UIbuttonClicked, which decides.
 /// </summary>
 [Serializable]
 public class settingsButtonScript : MonoBehaviour
@@ -12,6 +11,18 @@ public class settingsButtonScript : MonoBehaviour
 	public bool isToggled;
 	public UIWidget toggledSprite;
 	public float clickTime = 0.3f;
+	
+	private mainControl mainCon;
+	
+	public void Start()
+	{
+		mainCon = GameObject.Find("main").GetComponent("mainControl") as mainControl;
+	}
+	
+	public void OnClick()
+	{
+		mainCon.UIbuttonClicked(gameObject);
+	}
 	
 	public void toggle(bool para)
 	{
