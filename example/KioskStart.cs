@@ -178,9 +178,10 @@ public static class KioskStart
 			o.WriteLine ("busy");
 		if (box != null) {
 			menuBoxScript m = box.GetComponent<menuBoxScript> ();
-			o.WriteLine ("page " + page + " " + m.headline.text + (m.noConnectSym.activeSelf ? " (no connection)" : ""));
+			GUIgroupScript g = m.guiGroup.GetComponent<GUIgroupScript> ();
+			o.WriteLine ("page " + page + " " + m.headline.text + (m.noConnectSym.activeSelf ? " (no connection)" : "") + ", scroll " + Mathf.Round (g.scrollGroup.localPosition.y));
 			List<Transform> teasers = new List<Transform> ();
-			foreach (Transform t in m.guiGroup.GetComponent<GUIgroupScript> ().scrollGroup)
+			foreach (Transform t in g.scrollGroup)
 				if (t.localPosition.y < 1000)
 					teasers.Add (t);
 			teasers.Sort ((a, b) => b.localPosition.y.CompareTo (a.localPosition.y));

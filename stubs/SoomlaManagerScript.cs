@@ -1,6 +1,6 @@
 // Stand-in for the in-app store (billing) the kiosk asks about paid games. It answers unpaid:
-// nothing is bought, a purchase is never started. Only a test's own call to MarkBought marks an
-// item as bought.
+// nothing is bought, a purchase is never started. Only a test's own call to SetBought marks an
+// item as bought (or not).
 using System.Collections.Generic;
 
 public static class SoomlaManagerScript
@@ -32,8 +32,11 @@ public static class SoomlaManagerScript
 	{
 	}
 
-	public static void MarkBought (string itemId)
+	public static void SetBought (string itemId, bool isBought)
 	{
-		bought.Add (itemId);
+		if (isBought)
+			bought.Add (itemId);
+		else
+			bought.Remove (itemId);
 	}
 }

@@ -11,7 +11,7 @@ using UnityEngine;
 public class AssetBundleLoaderManagerScript : MonoBehaviour
 {
 	public static string storageFolder = Path.Combine(Application.persistentDataPath, "bundles");
-	public static int bytesPerFrame = 1 << 20;
+	public static int bytesPerFrame = 1 << 16;
 	
 	private static AssetBundleLoaderManagerScript msLoader;
 	private string mScene;
