@@ -12,6 +12,8 @@ public static class Program
 			return KioskStart.Run (args, Console.In, Console.Out);
 		case "dtc":
 			return DtcStart.Run (args, Console.In, Console.Out);
+		case "bririvan":
+			return BririvanStart.Run (args, Console.In, Console.Out);
 		default:
 			Console.Error.WriteLine ("unknown mode: " + mode);
 			return 2;
