@@ -26,6 +26,7 @@ public static class KioskStart
 	{
 		StandInPlayer.Reset ();
 		KioskScene.Register ();
+		BririvanScene.Register ();
 		Application.LoadLevel ("KIOSK");
 		StandInPlayer.Run (4);
 	}
@@ -75,7 +76,9 @@ public static class KioskStart
 		case "quit":
 			return false;
 		default:
-			output.WriteLine ("unknown command: " + line.Trim ());
+			// the launched level's own commands (press NAME)
+			if (!BririvanStart.Command (line.Trim (), output))
+				output.WriteLine ("unknown command: " + line.Trim ());
 			break;
 		}
 		if (Application.quitRequested)
