@@ -66,11 +66,19 @@ public class BririvanLevelTests : System.IDisposable
 	[Fact]
 	public void WinLinesShownAndPointsCounted ()
 	{
-		bririvan_mainControl main = Win ();
+		bririvan_mainControl main = BririvanLevel.Load ();
+		BririvanLevel.Layout (main, BririvanLevel.Winning);
+		main.StartCoroutine (main.checkWinPatterns ());
+		// line 1, five A at bet 10
+		Assert.True (main.lineDisplay.GetComponent<bririvan_lineDisplayScript> ().combo1.GetComponent<bririvan_comboLineScript> ().frame5.enabled);
+		Assert.Equal (200, BririvanDandBScript.WinningDigits.Value);
+		for (int i = 0; i < 400 && main.gameMode != "win"; i++)
+			StandInPlayer.Step (0.1f);
+		StandInPlayer.Run (1);
 		Assert.True (main.earnings >= 215);
-		Assert.True (main.slideCounter == 0 && main.gameMode == "win");
 		int earnings = main.earnings;
 		BririvanLevel.Press ("Start");
+		Assert.True (BririvanDandBScript.CreditsDigits.IsAnimatingFlag);
 		StandInPlayer.Run (2);
 		Assert.Equal (Slotgame.defaultCredits + earnings, Credits);
 		Assert.Equal ("normal", main.gameMode);
