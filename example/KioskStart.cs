@@ -1,7 +1,7 @@
 // The default mode: the kiosk. Loads scene KIOSK, runs its frames and reads one command a line from stdin, as a user
 // would give it (the UI camera delivering taps to the object named):
 //   tap NAME, hold NAME SECONDS, swipe left|right|up|down, drag NAME DX (a slider), key Escape|Menu, yes, no,
-//   pause, resume, wait SECONDS, show, quit.
+//   pause, resume, wait SECONDS, show, quit. Once a game's level is loaded, its own commands apply.
 // NAME is an object's name, e.g. "teaser 0"; of several objects with that name, the one nearest the camera
 // that can be hit.
 using System;
@@ -26,16 +26,23 @@ public static class KioskStart
 	{
 		StandInPlayer.Reset ();
 		KioskScene.Register ();
+		BririvanScene.Register ();
 		Application.LoadLevel ("KIOSK");
 		StandInPlayer.Run (4);
 	}
 
-	// Runs one command; false when the program ends (quit, or the kiosk quit).
+	// Runs one command; false when the program ends (quit, or the kiosk quit). While a game's level runs, the
+	// commands are the level's (see BririvanStart).
 	public static bool Execute (string line, TextWriter output)
 	{
 		string[] w = line.Trim ().Split (' ', StringSplitOptions.RemoveEmptyEntries);
 		if (w.Length == 0)
 			return true;
+		if (Application.loadedLevelName == BririvanScene.Name && w [0] != "quit") {
+			if (!BririvanStart.Command (line.Trim (), output))
+				output.WriteLine ("unknown command: " + line.Trim ());
+			return true;
+		}
 		string rest = string.Join (" ", w, 1, w.Length - 1);
 		switch (w [0]) {
 		case "tap":
@@ -167,10 +174,8 @@ public static class KioskStart
 	public static string Show ()
 	{
 		StringWriter o = new StringWriter ();
-		if (Application.loadedLevelName != "KIOSK") {
-			o.WriteLine ("level " + Application.loadedLevelName);
-			return o.ToString ();
-		}
+		if (Application.loadedLevelName != "KIOSK")
+			return "level " + Application.loadedLevelName + ": " + BririvanStart.Show () + "\n";
 		mainControl main = GameObject.Find ("main").GetComponent<mainControl> ();
 		int page = (int)main.PmScript.CurrentPage.x;
 		GameObject box = GameObject.Find ("box_" + page);

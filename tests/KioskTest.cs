@@ -19,8 +19,6 @@ public abstract class KioskTest : IDisposable
 		introStatusScript.setIntroFlag (true);
 		KioskScene.ConnectionCut = false;
 		KioskScene.FeedUrl = null;
-		if (!StandInPlayer.Scenes.ContainsKey ("bririvan"))
-			StandInPlayer.Scenes ["bririvan"] = () => new GameObject ("bririvan level");
 		Console.SetOut (console);
 	}
 
