@@ -82,7 +82,9 @@ public static class KioskStart
 		case "quit":
 			return false;
 		default:
-			output.WriteLine ("unknown command: " + line.Trim ());
+			// the launched level's own commands (press NAME)
+			if (!BririvanStart.Command (line.Trim (), output))
+				output.WriteLine ("unknown command: " + line.Trim ());
 			break;
 		}
 		if (Application.quitRequested)

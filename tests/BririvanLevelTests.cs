@@ -4,8 +4,14 @@ using UnityEngine;
 using welrara;
 using Xunit;
 
-public class BririvanLevelTests
+public class BririvanLevelTests : System.IDisposable
 {
+	// the next test starts without the level
+	public void Dispose ()
+	{
+		StandInPlayer.Reset ();
+	}
+
 	static long Credits {
 		get { return BririvanDandBScript.CreditsDigits.Value; }
 	}
@@ -106,17 +112,34 @@ public class BririvanLevelTests
 	}
 
 	[Fact]
-	public void LadderRiskCollectsIntoThePoints ()
+	public void LadderAndCardRiskCollectIntoThePoints ()
 	{
 		bririvan_mainControl main = Win ();
 		int earnings = main.earnings;
 		BririvanLevel.Press ("Left");
 		Assert.Equal ("ladder", main.gameMode);
 		Assert.Equal (earnings, BririvanDandBScript.WinningDigits.Value);
+		BririvanLevel.Press ("Left");
+		long ladder = BririvanDandBScript.WinningDigits.Value;
+		Assert.Equal (Slotgame.ladderRiskGame.CurrentResult.GetTotalWin (), ladder);
+		Assert.NotEqual (earnings, ladder);
 		BririvanLevel.Press ("Start");
 		StandInPlayer.Run (3);
 		Assert.Equal ("normal", main.gameMode);
-		Assert.Equal (Slotgame.defaultCredits + earnings, Credits);
+		long credits = Slotgame.defaultCredits + ladder;
+		Assert.Equal (credits, Credits);
+		BririvanLevel.Layout (main, BririvanLevel.Winning);
+		main.StartCoroutine (main.checkWinPatterns ());
+		for (int i = 0; i < 400 && main.gameMode != "win"; i++)
+			StandInPlayer.Step (0.1f);
+		StandInPlayer.Run (1);
+		BririvanLevel.Press ("Right");
+		StandInPlayer.Run (3);
+		Assert.Equal ("cards", main.gameMode);
+		BririvanLevel.Press ("Start");
+		StandInPlayer.Run (4);
+		Assert.Equal ("normal", main.gameMode);
+		Assert.Equal (credits + main.earnings, Credits);
 	}
 
 	[Fact]
