@@ -82,9 +82,7 @@ public static class KioskStart
 		case "quit":
 			return false;
 		default:
-			// the launched level's own commands (press NAME)
-			if (!BririvanStart.Command (line.Trim (), output))
-				output.WriteLine ("unknown command: " + line.Trim ());
+			output.WriteLine ("unknown command: " + line.Trim ());
 			break;
 		}
 		if (Application.quitRequested)
