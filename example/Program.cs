@@ -8,10 +8,14 @@ public static class Program
 	{
 		string mode = args.Length > 0 ? args [0] : "kiosk";
 		switch (mode) {
+		case "kiosk":
+			return KioskStart.Run (args, Console.In, Console.Out);
 		case "dtc":
 			return DtcStart.Run (args, Console.In, Console.Out);
 		case "server":
 			return ServerStart.Run (args, Console.Out);
+		case "bririvan":
+			return BririvanStart.Run (args, Console.In, Console.Out);
 		default:
 			Console.Error.WriteLine ("unknown mode: " + mode);
 			return 2;
