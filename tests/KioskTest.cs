@@ -10,6 +10,7 @@ public abstract class KioskTest : IDisposable
 	protected readonly string dir = Directory.CreateTempSubdirectory ("kiosk").FullName;
 	protected readonly StringWriter console = new StringWriter ();
 	readonly TextWriter stdout = Console.Out;
+	readonly string prefs = Environment.GetEnvironmentVariable ("PLAYERPREFS_FILE");
 
 	protected KioskTest ()
 	{
@@ -26,6 +27,7 @@ public abstract class KioskTest : IDisposable
 	{
 		Console.SetOut (stdout);
 		StandInPlayer.Reset ();
+		Environment.SetEnvironmentVariable ("PLAYERPREFS_FILE", prefs);
 		Directory.Delete (dir, true);
 	}
 
