@@ -14,6 +14,8 @@ public static class Program
 			return DtcStart.Run (args, Console.In, Console.Out);
 		case "bririvan":
 			return BririvanStart.Run (args, Console.In, Console.Out);
+		case "server":
+			return ServerStart.Run (args, Console.Out);
 		default:
 			Console.Error.WriteLine ("unknown mode: " + mode);
 			return 2;
