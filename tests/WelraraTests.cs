@@ -120,6 +120,19 @@ public class WelraraTests : DtcTest
 	}
 
 	[Fact]
+	public void ChangeStake_OffersPlayAgainOnceTheStakeIsAffordable ()
+	{
+		game.mode = Slotgame.Mode.WINTEST_LOSS;
+		Slotgame.Init (new Matrix ("[A][B][C]"), 60);
+		Press (Command.Type.MAX_STAKE);
+		Press (Command.Type.PLAY);
+		Assert.Equal (0, Slotgame.creditMeter.Stake);
+		Result result = Press (Command.Type.CHANGE_STAKE);
+		Assert.Equal (5, Slotgame.creditMeter.Stake);
+		Assert.Contains (result.availableCommands, c => c.type == Command.Type.PLAY);
+	}
+
+	[Fact]
 	public void Collect_BooksThePendingWinAndReturnsToTheSlotGame ()
 	{
 		Start (Slotgame.Mode.WINTEST_WIN);

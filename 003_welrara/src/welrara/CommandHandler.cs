@@ -169,14 +169,15 @@ namespace welrara
 		}
 
 		/// <summary>
-		/// Switches off the commands the current state offers only on a condition: PLAY needs an
-		/// affordable stake above 0, DIVIDE_RISK a win that can be split. DispatchCommand switches
-		/// every command on again before the next one, so each handler runs this.
+		/// Offers every command of the current state except those whose condition fails: PLAY needs
+		/// an affordable stake above 0, DIVIDE_RISK a win that can be split. Each handler runs this
+		/// after what it changed (state, stake, win).
 		/// </summary>
 		private void Restrict ()
 		{
 			State state = Slotgame.stateMachine.currentState;
 			CreditMeter meter = Slotgame.creditMeter;
+			state.ActivateAllCommands ();
 			if (state.type == State.Type.PLAYING_SLOTGAME && (meter.Stake == 0 || meter.Stake > meter.Credits)) {
 				state.GetCommandByType (Command.Type.PLAY).Deactivate ();
 			} else if (state.type == State.Type.PLAYING_BLACKREDRISK && Slotgame.blackRedRiskGame.CurrentResult.winSum < BlackRedRiskGame.MIN_DIVIDE_WIN) {
