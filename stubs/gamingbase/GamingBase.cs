@@ -169,12 +169,10 @@ namespace de.prirorio.server.gamingbase.model.betting
 {
 	public class WagerPosition
 	{
-		public int LineNumber { get; }
 		public int[] Coins { get; }
 
-		public WagerPosition (int lineNumber, int[] coins)
+		public WagerPosition (int[] coins)
 		{
-			LineNumber = lineNumber;
 			Coins = coins;
 		}
 	}
@@ -502,7 +500,6 @@ namespace de.prirorio.server.gamingbase.slotmachine.mode
 	using de.prirorio.server.gamingbase.slotmachine.line;
 	using de.prirorio.server.gamingbase.slotmachine.quota;
 	using de.prirorio.server.gamingbase.slotmachine.win.extension;
-	using de.prirorio.server.gamingbase.statemachine;
 
 	public class ModeBuilder
 	{
@@ -528,26 +525,10 @@ namespace de.prirorio.server.gamingbase.slotmachine.mode
 
 	public abstract class MainMode
 	{
-		public SlotMachine SlotMachine { get; }
-		public GameState GameState { get; }
-
-		protected MainMode (SlotMachine slotMachine, GameState gameState)
-		{
-			SlotMachine = slotMachine;
-			GameState = gameState;
-		}
 	}
 
 	public abstract class FreeMode
 	{
-		public SlotMachine SlotMachine { get; }
-		public GameState GameState { get; }
-
-		protected FreeMode (SlotMachine slotMachine, GameState gameState)
-		{
-			SlotMachine = slotMachine;
-			GameState = gameState;
-		}
 	}
 }
 
@@ -657,7 +638,7 @@ namespace de.prirorio.server.gamingbase.slotmachine
 				foreach (Evaluator evaluator in line.Evaluators)
 					scatterOnly &= evaluator is ScatterEvaluator;
 				if (!scatterOnly)
-					positions [line.LineNumber] = new WagerPosition (line.LineNumber, coins);
+					positions [line.LineNumber] = new WagerPosition (coins);
 			}
 		}
 	}

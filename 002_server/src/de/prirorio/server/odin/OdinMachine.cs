@@ -11,12 +11,12 @@ namespace de.prirorio.server.odin {
 	}
 
 	public class OdinMainMode : MainMode {
-		public OdinMainMode(SlotMachine slotMachine, GameState gameState) : base(slotMachine, gameState) {
+		public OdinMainMode(SlotMachine slotMachine, GameState gameState) {
 		}
 	}
 
 	public class OdinFreeMode : FreeMode {
-		public OdinFreeMode(SlotMachine slotMachine, GameState gameState) : base(slotMachine, gameState) {
+		public OdinFreeMode(SlotMachine slotMachine, GameState gameState) {
 		}
 	}
 
