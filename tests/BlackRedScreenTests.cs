@@ -137,15 +137,9 @@ public class BlackRedScreenTests : System.IDisposable
 	}
 
 	[Fact]
-	public void Collect_ByStartOrAfter30Seconds_PeakEndsAfterItsSequence ()
+	public void Collect_After30SecondsWithoutAPress_PeakEndsAfterItsSequence ()
 	{
-		GameObject screen = Open (100, 1);
-		StandInPlayer.Run (1.5f);
-		Press ("Start");
-		Assert.True (RunUntilClosed (screen, 1));
-		Assert.Equal (100, Slotgame.creditMeter.Credits);
-
-		screen = Open (70, 1);
+		GameObject screen = Open (70, 1);
 		// 300 polls of 0.1 s: at 30 frames a second each poll takes 4 frames
 		StandInPlayer.Run (30);
 		Assert.True (screen.activeSelf);
@@ -165,7 +159,7 @@ public class BlackRedScreenTests : System.IDisposable
 	}
 
 	[Fact]
-	public void End_RestoresCameraMaskAndButtonReceiver_DeactivatesRoot_CreditsHoldResult ()
+	public void CollectByStart_EndRestoresCameraMaskAndButtonReceiver_DeactivatesRoot_CreditsHoldResult ()
 	{
 		Camera.main.cullingMask = 0x3;
 		GameObject screen = Open (100, 1);
