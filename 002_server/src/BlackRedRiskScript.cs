@@ -221,8 +221,8 @@ public class BlackRedRiskScript : UnityEngine.MonoBehaviour {
       mPressedButton = EnumPressedButtons.NONE;
 
 
-      // br_result must be refreshed here, because the loop condition reads Won and PeakBetStep
-      // from it.
+      // br_result must be refreshed here, because the loop condition reads its state
+      // (loss, peak).
       if (collected_flag == false) {
         Slotgame.DispatchCommand(selected_response);
         br_result = Slotgame.blackRedRiskGame.CurrentResult;

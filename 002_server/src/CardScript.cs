@@ -25,7 +25,7 @@ public class CardScript : UnityEngine.MonoBehaviour {
     // set current visible card //
 
     mCurrentCard = mSuitList[suit];
-    // The frame index is the rank's enum value, so the sprite frames must follow CardRank order.
+    // The frame index is the rank's enum value, so the sprite frames must follow CRank order.
     mCurrentCard.FrameNr = (int)rank;
     // Takes the current visibility flag, so a card hidden before Set stays hidden.
     mCurrentCard.GetComponent<UnityEngine.Renderer>().enabled = mVisibleFlag;
