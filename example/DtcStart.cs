@@ -12,8 +12,10 @@ public static class DtcStart
 	public static int Run (string[] args, TextReader input, TextWriter output)
 	{
 		DTCSlotgame game = Boot ();
-		if (args.Length > 1) {
-			game.mode = (Slotgame.Mode)Enum.Parse (typeof(Slotgame.Mode), args [1], true);
+		if (args.Length > 1 && !Enum.TryParse (args [1], true, out game.mode)) {
+			output.WriteLine ("unknown mode: " + args [1] + " (" + string.Join (", ", Enum.GetNames (typeof(Slotgame.Mode))) + ")");
+			UnityEngine.Object.Destroy (game.gameObject);
+			return 2;
 		}
 		Print (output, Slotgame.Init ());
 		string line;
