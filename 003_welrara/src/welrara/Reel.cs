@@ -5,12 +5,10 @@ namespace welrara
     /// </summary>
     public class Reel
     {
-        public readonly int index;
         private Symbol[] symbols;
 
         public Reel(int index)
         {
-            this.index = index;
         }
 
         public void SetSymbols(Symbol[] symbols)
