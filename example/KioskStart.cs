@@ -213,14 +213,15 @@ public static class KioskStart
 		return o.ToString ();
 	}
 
-	// The texts of the object's shown labels, and its shown markers (sprites such as buy, busy, loadBar).
+	// The texts of the object's shown labels, its shown markers (sprites such as buy, busy, loadBar) and pictures.
 	static string Texts (GameObject go)
 	{
 		List<string> texts = new List<string> ();
 		foreach (Component c in go.GetComponentsInChildren (typeof(UIWidget)))
 			if (c is UILabel l && l.enabled && l.text != string.Empty && !l.name.EndsWith ("Tester"))
 				texts.Add (l.text.Replace ("\n", " "));
-			else if (c.GetType () == typeof(UISprite) && ((UISprite)c).enabled && c.transform.parent == go.transform)
+			else if ((c.GetType () == typeof(UISprite) || c is UITexture && ((UIWidget)c).material?.mainTexture != null)
+				&& ((UIWidget)c).enabled && c.transform.parent == go.transform)
 				texts.Add ("[" + c.name + (c.name == "loadBar" ? " " + c.transform.localScale.x : "") + "]");
 		return string.Join (" | ", texts);
 	}

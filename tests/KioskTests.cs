@@ -32,7 +32,7 @@ public class KioskTests : KioskTest
 		KioskStart.Boot ();
 		Assert.Contains ("page 0 GALERIE (no connection), scroll 52\n", KioskStart.Show ());
 		Assert.Contains ("page 1 NEWS (no connection), scroll 90\n", Do ("swipe left"));
-		Assert.Contains ("teaser 0: bririvan | [buy]", Do ("swipe left"));
+		Assert.Contains ("teaser 0: bririvan | [pic] | [buy]", Do ("swipe left"));
 	}
 
 	[Fact]
@@ -94,7 +94,7 @@ public class KioskTests : KioskTest
 		KioskStart.Boot ();
 		string screen = Do ("swipe left", "swipe left", "tap teaser 0");
 		Assert.Contains ("store: bririvan.unlock not bought", console.ToString ());
-		Assert.Contains ("teaser 0: bririvan | [buy]", screen);
+		Assert.Contains ("teaser 0: bririvan | [pic] | [buy]", screen);
 		Assert.DoesNotContain ("dialog", screen);
 
 		SoomlaManagerScript.SetBought (ItemId, true);
@@ -138,7 +138,7 @@ public class KioskTests : KioskTest
 		Assert.Contains ("dialog: Soll dieses Spiel gelöscht werden?", Do ("swipe left", "swipe left", "hold teaser 0 1.5"));
 		Do ("no");
 		Assert.True (AssetBundleLoaderManagerScript.IsBundleFileExistent ("bririvan"));
-		Assert.Contains ("teaser 0: bririvan | [loadBar 320]", Do ("hold teaser 0 1.5", "yes"));
+		Assert.Contains ("teaser 0: bririvan | [pic] | [loadBar 320]", Do ("hold teaser 0 1.5", "yes"));
 		Assert.False (AssetBundleLoaderManagerScript.IsBundleFileExistent ("bririvan"));
 	}
 
