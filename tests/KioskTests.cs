@@ -58,6 +58,7 @@ public class KioskTests : KioskTest
 		Assert.Equal ("Neues Spiel: bririvan", c.headline.text);
 		Assert.Equal ("01.12.2026", c.dateText.text);
 		Assert.StartsWith ("bririvan ist da: fünf Walzen, Leiter\nund ", c.topText.text);
+		Assert.Contains ("los.  | [pic] | Webseite anzeigen...", KioskStart.Show ());
 		Do ("tap linkBox");
 		Assert.Contains ("OpenURL: http://www.example.org/news/bririvan", console.ToString ());
 		Do ("tap closeBTN");

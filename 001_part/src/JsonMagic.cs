@@ -7,7 +7,7 @@ using UnityEngine;
 /// <summary>
 /// Reads the content feed at feedUrl: a JSON list of flat records. A record with a videoPath is a
 /// gallery video, every other record a news entry (id, type, title, excerpt, content, date,
-/// imagePath, thumbPath, permaLink).
+/// imagePath, thumbPath, permaLink). A picture path may be relative to the feed's URL.
 /// </summary>
 [Serializable]
 public class JsonMagic : MonoBehaviour
@@ -60,13 +60,18 @@ public class JsonMagic : MonoBehaviour
 			news.excerpt = mapper.GetValue(i, "excerpt");
 			news.content = mapper.GetValue(i, "content");
 			DateTime.TryParse(mapper.GetValue(i, "date"), CultureInfo.InvariantCulture, DateTimeStyles.None, out news.date);
-			news.imagePath = mapper.GetValue(i, "imagePath");
+			news.imagePath = pictureUrl(mapper.GetValue(i, "imagePath"));
 			if (news.imagePath == string.Empty)
 				news.imagePath = null;
-			news.thumbPath = mapper.GetValue(i, "thumbPath");
+			news.thumbPath = pictureUrl(mapper.GetValue(i, "thumbPath"));
 			news.permaLink = mapper.GetValue(i, "permaLink");
 			newsList.Add(news);
 		}
 		finished = true;
+	}
+	
+	private string pictureUrl(string path)
+	{
+		return path == string.Empty ? path : new Uri(new Uri(feedUrl), path).AbsoluteUri;
 	}
 }
