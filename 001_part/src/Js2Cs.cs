@@ -8,10 +8,7 @@ public static class Js2Cs
 {
 	private static object invoke(string cls, string method, object[] args)
 	{
-		// args may be a string[] seen as object[]; the call gets a copy it may write into.
-		object[] callArgs = new object[args.Length];
-		args.CopyTo(callArgs, 0);
-		return typeof(Js2Cs).Assembly.GetType(cls, true).GetMethod(method, BindingFlags.Public | BindingFlags.Static).Invoke(null, callArgs);
+		return typeof(Js2Cs).Assembly.GetType(cls, true).GetMethod(method, BindingFlags.Public | BindingFlags.Static).Invoke(null, args);
 	}
 	
 	public static void VoidInvoke(string cls, string method, object[] args)
