@@ -28,10 +28,6 @@ public static class SoomlaManagerScript
 		return string.Empty;
 	}
 
-	public static void RestoreTransactions (bool flag)
-	{
-	}
-
 	public static void SetBought (string itemId, bool isBought)
 	{
 		if (isBought)
