@@ -10,13 +10,11 @@ public static class LevelLoaderScript
 {
 	public static string returnLevel = string.Empty;
 	public static string bundleFile = string.Empty;
-	public static string bundleVersion = string.Empty;
 	
 	public static void Load(string level, string returnLvl, string bundle, string version, uint crc, string crcFile, LoadSceneMode mode)
 	{
 		returnLevel = returnLvl;
 		bundleFile = bundle;
-		bundleVersion = version;
 		SceneManager.LoadScene(level, mode);
 	}
 }
