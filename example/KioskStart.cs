@@ -17,8 +17,13 @@ public static class KioskStart
 		Boot ();
 		output.Write (Show ());
 		string line;
-		while ((line = input.ReadLine ()) != null && Execute (line, output)) {
-		}
+		while ((line = input.ReadLine ()) != null)
+			try {
+				if (!Execute (line, output))
+					break;
+			} catch (Exception e) when (e is ArgumentException || e is FormatException) {
+				output.WriteLine (e.Message);
+			}
 		return 0;
 	}
 
