@@ -12,10 +12,15 @@ public static class BririvanStart
 	{
 		BririvanScene.Register ();
 		Application.LoadLevel (BririvanScene.Name);
+		// the start-up: the reels are set up after 3 s
+		StandInPlayer.Run (3.5f);
+		output.WriteLine (Show ());
 		string line;
 		while ((line = input.ReadLine ()) != null && line.Trim () != "quit")
 			if (!Command (line.Trim (), output))
 				output.WriteLine ("unknown command: " + line.Trim ());
+		// the program closes: the level is destroyed and stores its game state
+		StandInPlayer.Reset ();
 		return 0;
 	}
 
