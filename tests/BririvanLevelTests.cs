@@ -193,8 +193,14 @@ public class BririvanLevelTests : System.IDisposable
 		Assert.False (BririvanDandBScript.IsDropDownMenuOpen);
 		StandInPlayer.Run (20);
 		Assert.True (main.allBets >= 30);
+		// Start ends it: the menu opens again once the round and its win are over
+		BririvanLevel.Press ("Start");
+		StandInPlayer.Run (40);
+		int bets = main.allBets;
+		StandInPlayer.Run (10);
+		Assert.Equal (bets, main.allBets);
 		BririvanLevel.Press ("DropDownMenu");
-		BririvanLevel.Press ("Autostart");
+		Assert.True (BririvanDandBScript.IsDropDownMenuOpen);
 		BririvanLevel.Press ("AutostartUntilWinning");
 		BririvanLevel.Press ("DropDownMenu");
 		for (int i = 0; i < 600 && main.gameMode != "win"; i++)

@@ -104,6 +104,11 @@ namespace welrara {
           msSingleton.mAutostartUntilWinningFlag = !msSingleton.mAutostartUntilWinningFlag;
           break;
         default:
+          // Start outside a win ends the autostart modes: the menu stays disabled while they run.
+          if ((button.ButtonName == "Start") && (Slotgame.currentGameState != Slotgame.GameState.Win)) {
+            msSingleton.mAutostartFlag = false;
+            msSingleton.mAutostartUntilWinningFlag = false;
+          }
           ButtonMsgReceivingObject.SendMessage("OnButton", button);
           break;
       }
