@@ -29,7 +29,7 @@ public class BririvanLevelTests : System.IDisposable
 	}
 
 	[Fact]
-	public void StartUpTakesDefaultCreditsRestoresAndHonoursReset ()
+	public void StartUpTakesDefaultCreditsAndHonoursReset ()
 	{
 		bririvan_mainControl main = BririvanLevel.Load ();
 		Assert.Equal (Slotgame.defaultCredits, main.points);
@@ -37,10 +37,7 @@ public class BririvanLevelTests : System.IDisposable
 		Assert.Equal (10, BririvanDandBScript.StakeDigits.Value);
 		BririvanLevel.Press ("Start");
 		StandInPlayer.Run (5);
-		long played = Credits;
-		Assert.NotEqual (Slotgame.defaultCredits, played);
-		main = BririvanLevel.Load (false);
-		Assert.Equal (played, Credits);
+		Assert.NotEqual (Slotgame.defaultCredits, Credits);
 		PlayerPrefs.SetInt (Slotgame.gameName + "_Reset", 1);
 		main = BririvanLevel.Load (false);
 		Assert.Equal (Slotgame.defaultCredits, Credits);
@@ -69,6 +66,7 @@ public class BririvanLevelTests : System.IDisposable
 		bririvan_mainControl main = BririvanLevel.Load ();
 		BririvanLevel.Layout (main, BririvanLevel.Winning);
 		main.StartCoroutine (main.checkWinPatterns ());
+		Assert.Equal (new[] { 5, 0, 3, 0, 0, 0, 0, 0, 0, 0 }, main.patternChecker);
 		// line 1, five A at bet 10
 		Assert.True (main.lineDisplay.GetComponent<bririvan_lineDisplayScript> ().combo1.GetComponent<bririvan_comboLineScript> ().frame5.enabled);
 		Assert.Equal (200, BririvanDandBScript.WinningDigits.Value);

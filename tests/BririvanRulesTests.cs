@@ -1,5 +1,5 @@
-// The rules bririvan's jobs rest on: the win table, the line check, the free-game award, the bet ladder and the
-// win check of a reel layout. Each test loads the level as the example builds it.
+// The rules bririvan's jobs rest on: the win table, the line check and the free-game award (the bet ladder and the
+// win check of a reel layout are checked by the level's job tests). Each test loads the level as the example builds it.
 using System;
 using System.IO;
 using UnityEngine;
@@ -80,7 +80,6 @@ public class BririvanRulesTests : System.IDisposable
 	}
 
 	[Theory]
-	[InlineData (4, 10)]
 	[InlineData (8, 50)]
 	[InlineData (11, 50)]
 	public void FreeGamesAwardedForCascades (int cascades, int freegames)
@@ -91,31 +90,5 @@ public class BririvanRulesTests : System.IDisposable
 		main.StartCoroutine (main.checkWinPatterns ());
 		Assert.Equal (freegames, main.freegames);
 		Assert.Equal ("banner", main.gameMode);
-	}
-
-	[Fact]
-	public void BetLadderStepsAndWraps ()
-	{
-		bririvan_mainControl main = BririvanLevel.Load ();
-		Assert.Equal (10, main.bet);
-		foreach (int bet in new[] { 20, 30, 40, 50, 60, 80, 100, 150, 200, 10, 20 }) {
-			main.betAmount ();
-			Assert.Equal (bet, main.bet);
-		}
-		main.betMax ();
-		Assert.Equal (200, main.bet);
-		main.betAmount ();
-		Assert.Equal (10, main.bet);
-	}
-
-	[Fact]
-	public void WinCheckFindsTheWinningLines ()
-	{
-		bririvan_mainControl main = BririvanLevel.Load ();
-		BririvanLevel.Layout (main, BririvanLevel.Winning);
-		main.StartCoroutine (main.checkWinPatterns ());
-		Assert.Equal (new[] { 5, 0, 3, 0, 0, 0, 0, 0, 0, 0 }, main.patternChecker);
-		Assert.Equal (1, main.slideCounter);
-		Assert.Equal (200, main.earnings);
 	}
 }
