@@ -90,6 +90,7 @@ public static class BririvanScene
 		main.skeletonBTM = Stoned ("skeletonBTM", ui);
 		main.skeletonBTM.AddComponent<bririvan_skeletonBtmScript> ();
 		Stoned ("muenzen", ui).AddComponent<bririvan_muenzenScript> ();
+		Obj ("highScoreMenu", ui, 0, 0).AddComponent<prirorio_highScoreMenuScript> ();
 		main.banner = Obj ("banner", ui, 0, 0);
 		bririvan_bannerScript banner = main.banner.AddComponent<bririvan_bannerScript> ();
 		Wire (banner, main.banner.transform);

@@ -215,15 +215,14 @@ public class BririvanLevelTests : System.IDisposable
 		BririvanLevel.Press ("Start");
 		StandInPlayer.Run (5);
 		long credits = Credits;
+		// the hiscore list as the kiosk keeps it; its lowest score is one point more than the credits
+		PlayerPrefs.SetString ("bririvan_HIGHSCORE", "A@1.1.2026@" + (credits + 100) + ",B@1.1.2026@" + (credits + 1));
 		main = BririvanLevel.Load (false);
 		Assert.Equal (20, main.bet);
 		Assert.Equal (credits, Credits);
 		Assert.Equal (0.25f, BririvanSoundsScript.MasterVolume);
-		prirorio_highScoreMenuScript.msLowestScore = (int)credits + 1;
-		main.displayPointsBet (0);
-		Assert.False (GameObject.Find ("HighscoreHint") != null);
-		prirorio_highScoreMenuScript.msLowestScore = (int)credits;
-		main.displayPointsBet (0);
+		Assert.Null (GameObject.Find ("HighscoreHint"));
+		main.displayPointsBet (1);
 		Assert.NotNull (GameObject.Find ("HighscoreHint"));
 	}
 }
