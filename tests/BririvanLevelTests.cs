@@ -16,10 +16,11 @@ public class BririvanLevelTests : System.IDisposable
 		get { return BririvanDandBScript.CreditsDigits.Value; }
 	}
 
-	// Start on a winning layout: the win check runs as after a spin and the win mode follows.
-	static bririvan_mainControl Win ()
+	// Start on a winning layout (in a new level or the one given): the win check runs as after a spin and the win
+	// mode follows.
+	static bririvan_mainControl Win (bririvan_mainControl main = null)
 	{
-		bririvan_mainControl main = BririvanLevel.Load ();
+		main = main ?? BririvanLevel.Load ();
 		BririvanLevel.Layout (main, BririvanLevel.Winning);
 		main.StartCoroutine (main.checkWinPatterns ());
 		for (int i = 0; i < 400 && main.gameMode != "win"; i++)
@@ -134,11 +135,7 @@ public class BririvanLevelTests : System.IDisposable
 		Assert.Equal ("normal", main.gameMode);
 		long credits = Slotgame.defaultCredits + ladder;
 		Assert.Equal (credits, Credits);
-		BririvanLevel.Layout (main, BririvanLevel.Winning);
-		main.StartCoroutine (main.checkWinPatterns ());
-		for (int i = 0; i < 400 && main.gameMode != "win"; i++)
-			StandInPlayer.Step (0.1f);
-		StandInPlayer.Run (1);
+		Win (main);
 		BririvanLevel.Press ("Right");
 		StandInPlayer.Run (3);
 		Assert.Equal ("cards", main.gameMode);
