@@ -107,10 +107,15 @@ public class BririvanLevelTests : System.IDisposable
 	}
 
 	[Fact]
-	public void WinModeCollectsAfterTwentyFiveSeconds ()
+	public void WinModeCollectsAfterTwentyFiveSecondsNotWhileThePaytableIsShown ()
 	{
 		bririvan_mainControl main = Win ();
 		int earnings = main.earnings;
+		BririvanLevel.Press ("Paytable");
+		StandInPlayer.Run (30);
+		BririvanLevel.Press ("Reels");
+		StandInPlayer.Run (2);
+		Assert.Equal (Slotgame.defaultCredits, Credits);
 		StandInPlayer.Run (20);
 		Assert.Equal ("win", main.gameMode);
 		StandInPlayer.Run (8);

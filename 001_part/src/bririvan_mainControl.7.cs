@@ -443,6 +443,8 @@ public partial class bririvan_mainControl : MonoBehaviour
                     {
                         this.lastGameMode = this.gameMode;
                         this.gameMode = "paytable";
+                        // the win is not collected while the table is shown (Reels starts the 25 s again)
+                        CancelInvoke ("endWinMode");
                         welrara.BririvanDandBScript.EnableDropDownMenu (false);
 
                         yield return new WaitForSeconds (0.25f);
@@ -514,6 +516,7 @@ public partial class bririvan_mainControl : MonoBehaviour
                         {
                             this.gameMode = "win";
                             this.lastGameMode = "normal";
+                            this.Invoke ("endWinMode", 25f);
                         }
                         else
                         {
