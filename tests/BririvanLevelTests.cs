@@ -164,7 +164,7 @@ public class BririvanLevelTests : System.IDisposable
 	}
 
 	[Fact]
-	public void PaytableShowsValuesForTheBetAndReturns ()
+	public void PaytableShowsValuesForTheBetAndReturnsToAWinFoundBehindIt ()
 	{
 		bririvan_mainControl main = BririvanLevel.Load ();
 		bririvan_paytableScript paytable = GameObject.Find ("UI paytable").GetComponent<bririvan_paytableScript> ();
@@ -176,10 +176,18 @@ public class BririvanLevelTests : System.IDisposable
 		Assert.True (paytable.cam.enabled);
 		Assert.Equal ("1000|00", paytable.label_1_5.text + "|" + paytable.label_1_5_s.text);
 		Assert.Equal ("3|00", paytable.label_5_3.text + "|" + paytable.label_5_3_s.text);
+		// the spin's win is found while the table is shown; it waits there
+		BririvanLevel.Layout (main, BririvanLevel.Winning);
+		main.StartCoroutine (main.checkWinPatterns ());
+		StandInPlayer.Run (40);
+		Assert.Equal ("paytable", main.gameMode);
 		BririvanLevel.Press ("Reels");
 		StandInPlayer.Run (2);
-		Assert.Equal ("normal", main.gameMode);
+		Assert.Equal ("win", main.gameMode);
 		Assert.False (paytable.cam.enabled);
+		BririvanLevel.Press ("Start");
+		StandInPlayer.Run (30);
+		Assert.Equal (Slotgame.defaultCredits + main.earnings, Credits);
 	}
 
 	[Fact]

@@ -551,6 +551,9 @@ public partial class bririvan_mainControl : MonoBehaviour
     public virtual IEnumerator endWinMode()
     {
         BririvanDebugScript.Log("endWinMode");
+        // behind the paytable the win waits: Reels goes back to the win mode
+        if (gameMode == "paytable")
+            yield break;
         fadeBGM(0);
         attract("normal");
         gameMode = "normal";

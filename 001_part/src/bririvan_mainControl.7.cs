@@ -443,8 +443,6 @@ public partial class bririvan_mainControl : MonoBehaviour
                     {
                         this.lastGameMode = this.gameMode;
                         this.gameMode = "paytable";
-                        // the win is not collected while the table is shown (Reels starts the 25 s again)
-                        CancelInvoke ("endWinMode");
                         welrara.BririvanDandBScript.EnableDropDownMenu (false);
 
                         yield return new WaitForSeconds (0.25f);
@@ -516,6 +514,8 @@ public partial class bririvan_mainControl : MonoBehaviour
                         {
                             this.gameMode = "win";
                             this.lastGameMode = "normal";
+                            // the win mode's 25 s start again (endWinMode waits while the table is shown)
+                            CancelInvoke ("endWinMode");
                             this.Invoke ("endWinMode", 25f);
                         }
                         else

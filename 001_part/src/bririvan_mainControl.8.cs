@@ -379,7 +379,15 @@ public partial class bririvan_mainControl : MonoBehaviour
                     // The auto-start setting and mode before the win are kept so the win/gamble
                     // flow can return to them afterwards.
                     fc.lastAutostardModeOn = fc.autoStart;
-                    fc.lastGameMode = fc.gameMode;
+                    if (fc.gameMode != "paytable")
+                    {
+                        fc.lastGameMode = fc.gameMode;
+                    }
+                    else if (fc.lastGameMode == "normal")
+                    {
+                        // a win behind the paytable (opened during the spin): Reels goes to the win mode
+                        fc.lastGameMode = "win";
+                    }
                     if (fc.gameMode == "normal")
                     {
                         fc.gameMode = "win";
