@@ -10,10 +10,14 @@ static class BririvanLevel
 {
 	public static bririvan_mainControl Load (bool freshPrefs = true)
 	{
-		// the old level stores its state on destroy: into the old file
+		// the old level stores its state on destroy: into the old file, deleted then if it is a test's
 		StandInPlayer.Reset ();
-		if (freshPrefs)
+		if (freshPrefs) {
+			string old = Environment.GetEnvironmentVariable ("PLAYERPREFS_FILE");
+			if (old != null && Path.GetFileName (old).StartsWith ("bririvan-test-"))
+				File.Delete (old);
 			Environment.SetEnvironmentVariable ("PLAYERPREFS_FILE", Path.Combine (Path.GetTempPath (), "bririvan-test-" + Guid.NewGuid () + ".json"));
+		}
 		BririvanScene.Register ();
 		Application.LoadLevel (BririvanScene.Name);
 		welrara.Slotgame.rng = new System.Random (1);
