@@ -16,10 +16,11 @@ public class BririvanLevelTests : System.IDisposable
 		get { return BririvanDandBScript.CreditsDigits.Value; }
 	}
 
-	// Start on a winning layout: the win check runs as after a spin and the win mode follows.
-	static bririvan_mainControl Win ()
+	// Start on a winning layout (in a new level or the one given): the win check runs as after a spin and the win
+	// mode follows.
+	static bririvan_mainControl Win (bririvan_mainControl main = null)
 	{
-		bririvan_mainControl main = BririvanLevel.Load ();
+		main = main ?? BririvanLevel.Load ();
 		BririvanLevel.Layout (main, BririvanLevel.Winning);
 		main.StartCoroutine (main.checkWinPatterns ());
 		for (int i = 0; i < 400 && main.gameMode != "win"; i++)
@@ -29,7 +30,7 @@ public class BririvanLevelTests : System.IDisposable
 	}
 
 	[Fact]
-	public void StartUpTakesDefaultCreditsRestoresAndHonoursReset ()
+	public void StartUpTakesDefaultCreditsAndHonoursReset ()
 	{
 		bririvan_mainControl main = BririvanLevel.Load ();
 		Assert.Equal (Slotgame.defaultCredits, main.points);
@@ -37,10 +38,7 @@ public class BririvanLevelTests : System.IDisposable
 		Assert.Equal (10, BririvanDandBScript.StakeDigits.Value);
 		BririvanLevel.Press ("Start");
 		StandInPlayer.Run (5);
-		long played = Credits;
-		Assert.NotEqual (Slotgame.defaultCredits, played);
-		main = BririvanLevel.Load (false);
-		Assert.Equal (played, Credits);
+		Assert.NotEqual (Slotgame.defaultCredits, Credits);
 		PlayerPrefs.SetInt (Slotgame.gameName + "_Reset", 1);
 		main = BririvanLevel.Load (false);
 		Assert.Equal (Slotgame.defaultCredits, Credits);
@@ -69,6 +67,7 @@ public class BririvanLevelTests : System.IDisposable
 		bririvan_mainControl main = BririvanLevel.Load ();
 		BririvanLevel.Layout (main, BririvanLevel.Winning);
 		main.StartCoroutine (main.checkWinPatterns ());
+		Assert.Equal (new[] { 5, 0, 3, 0, 0, 0, 0, 0, 0, 0 }, main.patternChecker);
 		// line 1, five A at bet 10
 		Assert.True (main.lineDisplay.GetComponent<bririvan_lineDisplayScript> ().combo1.GetComponent<bririvan_comboLineScript> ().frame5.enabled);
 		Assert.Equal (200, BririvanDandBScript.WinningDigits.Value);
@@ -108,10 +107,15 @@ public class BririvanLevelTests : System.IDisposable
 	}
 
 	[Fact]
-	public void WinModeCollectsAfterTwentyFiveSeconds ()
+	public void WinModeCollectsAfterTwentyFiveSecondsNotWhileThePaytableIsShown ()
 	{
 		bririvan_mainControl main = Win ();
 		int earnings = main.earnings;
+		BririvanLevel.Press ("Paytable");
+		StandInPlayer.Run (30);
+		BririvanLevel.Press ("Reels");
+		StandInPlayer.Run (2);
+		Assert.Equal (Slotgame.defaultCredits, Credits);
 		StandInPlayer.Run (20);
 		Assert.Equal ("win", main.gameMode);
 		StandInPlayer.Run (8);
@@ -136,11 +140,7 @@ public class BririvanLevelTests : System.IDisposable
 		Assert.Equal ("normal", main.gameMode);
 		long credits = Slotgame.defaultCredits + ladder;
 		Assert.Equal (credits, Credits);
-		BririvanLevel.Layout (main, BririvanLevel.Winning);
-		main.StartCoroutine (main.checkWinPatterns ());
-		for (int i = 0; i < 400 && main.gameMode != "win"; i++)
-			StandInPlayer.Step (0.1f);
-		StandInPlayer.Run (1);
+		Win (main);
 		BririvanLevel.Press ("Right");
 		StandInPlayer.Run (3);
 		Assert.Equal ("cards", main.gameMode);
@@ -164,7 +164,7 @@ public class BririvanLevelTests : System.IDisposable
 	}
 
 	[Fact]
-	public void PaytableShowsValuesForTheBetAndReturns ()
+	public void PaytableShowsValuesForTheBetAndReturnsToAWinFoundBehindIt ()
 	{
 		bririvan_mainControl main = BririvanLevel.Load ();
 		bririvan_paytableScript paytable = GameObject.Find ("UI paytable").GetComponent<bririvan_paytableScript> ();
@@ -176,10 +176,18 @@ public class BririvanLevelTests : System.IDisposable
 		Assert.True (paytable.cam.enabled);
 		Assert.Equal ("1000|00", paytable.label_1_5.text + "|" + paytable.label_1_5_s.text);
 		Assert.Equal ("3|00", paytable.label_5_3.text + "|" + paytable.label_5_3_s.text);
+		// the spin's win is found while the table is shown; it waits there
+		BririvanLevel.Layout (main, BririvanLevel.Winning);
+		main.StartCoroutine (main.checkWinPatterns ());
+		StandInPlayer.Run (40);
+		Assert.Equal ("paytable", main.gameMode);
 		BririvanLevel.Press ("Reels");
 		StandInPlayer.Run (2);
-		Assert.Equal ("normal", main.gameMode);
+		Assert.Equal ("win", main.gameMode);
 		Assert.False (paytable.cam.enabled);
+		BririvanLevel.Press ("Start");
+		StandInPlayer.Run (30);
+		Assert.Equal (Slotgame.defaultCredits + main.earnings, Credits);
 	}
 
 	[Fact]
@@ -193,8 +201,14 @@ public class BririvanLevelTests : System.IDisposable
 		Assert.False (BririvanDandBScript.IsDropDownMenuOpen);
 		StandInPlayer.Run (20);
 		Assert.True (main.allBets >= 30);
+		// Start ends it: the menu opens again once the round and its win are over
+		BririvanLevel.Press ("Start");
+		StandInPlayer.Run (40);
+		int bets = main.allBets;
+		StandInPlayer.Run (10);
+		Assert.Equal (bets, main.allBets);
 		BririvanLevel.Press ("DropDownMenu");
-		BririvanLevel.Press ("Autostart");
+		Assert.True (BririvanDandBScript.IsDropDownMenuOpen);
 		BririvanLevel.Press ("AutostartUntilWinning");
 		BririvanLevel.Press ("DropDownMenu");
 		for (int i = 0; i < 600 && main.gameMode != "win"; i++)
@@ -211,15 +225,14 @@ public class BririvanLevelTests : System.IDisposable
 		BririvanLevel.Press ("Start");
 		StandInPlayer.Run (5);
 		long credits = Credits;
+		// the hiscore list as the kiosk keeps it; its lowest score is one point more than the credits
+		PlayerPrefs.SetString ("bririvan_HIGHSCORE", "A@1.1.2026@" + (credits + 100) + ",B@1.1.2026@" + (credits + 1));
 		main = BririvanLevel.Load (false);
 		Assert.Equal (20, main.bet);
 		Assert.Equal (credits, Credits);
 		Assert.Equal (0.25f, BririvanSoundsScript.MasterVolume);
-		prirorio_highScoreMenuScript.msLowestScore = (int)credits + 1;
-		main.displayPointsBet (0);
-		Assert.False (GameObject.Find ("HighscoreHint") != null);
-		prirorio_highScoreMenuScript.msLowestScore = (int)credits;
-		main.displayPointsBet (0);
+		Assert.Null (GameObject.Find ("HighscoreHint"));
+		main.displayPointsBet (1);
 		Assert.NotNull (GameObject.Find ("HighscoreHint"));
 	}
 }

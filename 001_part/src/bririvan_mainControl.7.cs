@@ -514,6 +514,9 @@ public partial class bririvan_mainControl : MonoBehaviour
                         {
                             this.gameMode = "win";
                             this.lastGameMode = "normal";
+                            // the win mode's 25 s start again (endWinMode waits while the table is shown)
+                            CancelInvoke ("endWinMode");
+                            this.Invoke ("endWinMode", 25f);
                         }
                         else
                         {
