@@ -1,6 +1,6 @@
-// The `bririvan` mode: loads the level directly (the kiosk launches it the same way) and reads one command per
-// line: `press NAME` clicks the D&B button NAME (Start, Left, Right, DropDownMenu, Paytable, Reels, Autostart,
-// AutostartUntilWinning, Divide), `wait SECONDS` lets the game run, `show` prints what the screen shows; `quit` ends.
+// The commands of bririvan's level while it runs (the kiosk launches it once bought): `press NAME` clicks the D&B
+// button NAME (Start, Left, Right, DropDownMenu, Paytable, Reels, Autostart, AutostartUntilWinning, Divide),
+// `wait SECONDS` lets the game run, `show` prints what the screen shows.
 using System;
 using System.IO;
 using UnityEngine;
@@ -8,22 +8,6 @@ using welrara;
 
 public static class BririvanStart
 {
-	public static int Run (string[] args, TextReader input, TextWriter output)
-	{
-		BririvanScene.Register ();
-		Application.LoadLevel (BririvanScene.Name);
-		// the start-up: the reels are set up after 3 s
-		StandInPlayer.Run (3.5f);
-		output.WriteLine (Show ());
-		string line;
-		while ((line = input.ReadLine ()) != null && line.Trim () != "quit")
-			if (!Command (line.Trim (), output))
-				output.WriteLine ("unknown command: " + line.Trim ());
-		// the program closes: the level is destroyed and stores its game state
-		StandInPlayer.Reset ();
-		return 0;
-	}
-
 	// One input command of the level; false if it is none.
 	public static bool Command (string line, TextWriter output)
 	{

@@ -24,6 +24,8 @@ public static class KioskStart
 			} catch (Exception e) when (e is ArgumentException || e is FormatException) {
 				output.WriteLine (e.Message);
 			}
+		// the program closes: the running level is destroyed and stores its game state
+		StandInPlayer.Reset ();
 		return 0;
 	}
 

@@ -14,8 +14,6 @@ public static class Program
 			return DtcStart.Run (args, Console.In, Console.Out);
 		case "server":
 			return ServerStart.Run (args, Console.Out);
-		case "bririvan":
-			return BririvanStart.Run (args, Console.In, Console.Out);
 		default:
 			Console.Error.WriteLine ("unknown mode: " + mode);
 			return 2;
