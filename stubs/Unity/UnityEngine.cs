@@ -654,12 +654,8 @@ namespace UnityEngine
 			return (T)AddComponent (typeof(T));
 		}
 
-		// Components that the type's [RequireComponent] names come first, if missing.
 		public Component AddComponent (Type type)
 		{
-			foreach (RequireComponent r in type.GetCustomAttributes (typeof(RequireComponent), true))
-				if (GetComponent (r.type) == null)
-					AddComponent (r.type);
 			Component c = Add ((Component)Activator.CreateInstance (type, true));
 			if (c is MonoBehaviour b && activeInHierarchy) {
 				b.awoken = true;
@@ -1249,17 +1245,6 @@ namespace UnityEngine
 	[AttributeUsage (AttributeTargets.Field)]
 	public sealed class HideInInspector : Attribute
 	{
-	}
-
-	[AttributeUsage (AttributeTargets.Class, AllowMultiple = true)]
-	public sealed class RequireComponent : Attribute
-	{
-		internal Type type;
-
-		public RequireComponent (Type type)
-		{
-			this.type = type;
-		}
 	}
 
 	public enum KeyCode
