@@ -1548,10 +1548,6 @@ namespace UnityEngine
 			get { return Environment.GetEnvironmentVariable ("PERSISTENT_DATA_PATH") ?? System.IO.Path.Combine (System.IO.Path.GetTempPath (), "unity-persistent"); }
 		}
 
-		public static NetworkReachability internetReachability {
-			get { return NetworkReachability.ReachableViaLocalAreaNetwork; }
-		}
-
 		public static void LoadLevel (string name)
 		{
 			StandInPlayer.LoadScene (name, true);
@@ -1566,13 +1562,6 @@ namespace UnityEngine
 		{
 			quitRequested = true;
 		}
-	}
-
-	public enum NetworkReachability
-	{
-		NotReachable,
-		ReachableViaCarrierDataNetwork,
-		ReachableViaLocalAreaNetwork
 	}
 
 	public static class Handheld
