@@ -21,7 +21,6 @@ namespace UnityEngine
 	// - Scenes: scene builders by name; Application.LoadLevel / SceneManager.LoadScene destroy the current scene
 	//   (Single; OnDestroy runs) and call the builder; an unknown name logs an error. Application.loadedLevelName
 	//   is the name last loaded.
-	// - Pause(paused): sends OnApplicationPause(paused) to every active behaviour (IEnumerator ones run as coroutines).
 	// - Prefab(name): a GameObject kept out of the scene (no Awake, Update, Find) for Instantiate to clone; like an
 	//   asset it outlives scene loads (not Reset). Children parented to it are part of it.
 	// - Input: PressKey(key) makes GetKeyDown true in the next frame and GetKeyUp in the one after;
@@ -172,14 +171,6 @@ namespace UnityEngine
 		public static Vector3 ScreenPoint (Vector3 world)
 		{
 			return Camera.main.WorldToScreenPoint (world);
-		}
-
-		// The player pausing (true) or resuming (false): OnApplicationPause(paused) on every active behaviour.
-		public static void Pause (bool paused)
-		{
-			foreach (MonoBehaviour b in Behaviours ())
-				if (b.Live)
-					b.Call ("OnApplicationPause", new object[] { paused }, false);
 		}
 
 		internal static void LoadScene (string scene, bool single)
