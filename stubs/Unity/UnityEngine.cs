@@ -358,11 +358,6 @@ namespace UnityEngine
 			set { mGameObject.name = value; }
 		}
 
-		public string tag {
-			get { return mGameObject.tag; }
-			set { mGameObject.tag = value; }
-		}
-
 		public bool CompareTag (string tag)
 		{
 			return mGameObject.tag == tag;
@@ -406,11 +401,6 @@ namespace UnityEngine
 		public void SendMessage (string method, object value)
 		{
 			mGameObject.SendMessage (method, value);
-		}
-
-		public void SendMessage (string method, object value, SendMessageOptions options)
-		{
-			mGameObject.SendMessage (method, value, options);
 		}
 
 		// Unity calls its messages (Awake, Start, OnDestroy, SendMessage receivers...) whatever their access level.
@@ -561,9 +551,6 @@ namespace UnityEngine
 
 	public class AsyncOperation : YieldInstruction
 	{
-		public bool isDone {
-			get { return true; }
-		}
 	}
 
 	public sealed class GameObject : Object
@@ -575,10 +562,6 @@ namespace UnityEngine
 		readonly Transform mTransform;
 		public int layer;
 		public string tag = "Untagged";
-
-		public GameObject () : this ("New Game Object")
-		{
-		}
 
 		public GameObject (string name)
 		{
@@ -827,15 +810,6 @@ namespace UnityEngine
 				p = mParent.InverseTransformPoint (p);
 			Vector3 v = Quaternion.Inverse (localRotation) * (p - localPosition);
 			return new Vector3 (v.x / localScale.x, v.y / localScale.y, v.z / localScale.z);
-		}
-
-		public int childCount {
-			get { return children.Count; }
-		}
-
-		public Transform GetChild (int index)
-		{
-			return children [index];
 		}
 
 		// A child by name, or by a "/" path of names.
