@@ -92,7 +92,7 @@ namespace UnityEngine
 			if (pendingScene != null) {
 				string scene = pendingScene;
 				pendingScene = null;
-				LoadScene (scene, true);
+				LoadScene (scene);
 			}
 		}
 
@@ -173,7 +173,7 @@ namespace UnityEngine
 			return Camera.main.WorldToScreenPoint (world);
 		}
 
-		internal static void LoadScene (string scene, bool single)
+		internal static void LoadScene (string scene)
 		{
 			if (!Scenes.ContainsKey (scene)) {
 				Debug.LogError ("Level '" + scene + "' couldn't be loaded: no scene builder of that name");
@@ -183,11 +183,9 @@ namespace UnityEngine
 				pendingScene = scene;
 				return;
 			}
-			if (single) {
-				foreach (GameObject go in GameObject.all.ToArray ())
-					if (go.transform.parent == null && !go.isPrefab)
-						Object.Destroy (go);
-			}
+			foreach (GameObject go in GameObject.all.ToArray ())
+				if (go.transform.parent == null && !go.isPrefab)
+					Object.Destroy (go);
 			Application.loadedLevelName = scene;
 			Scenes [scene] ();
 		}
@@ -836,16 +834,12 @@ namespace UnityEngine
 
 		public void Rotate (Vector3 eulers, Space relativeTo)
 		{
-			if (relativeTo == Space.Self)
-				localRotation = localRotation * Quaternion.Euler (eulers.x, eulers.y, eulers.z);
-			else
-				rotation = Quaternion.Euler (eulers.x, eulers.y, eulers.z) * rotation;
+			localRotation = localRotation * Quaternion.Euler (eulers.x, eulers.y, eulers.z);
 		}
 	}
 
 	public enum Space
 	{
-		World,
 		Self
 	}
 
@@ -1214,7 +1208,6 @@ namespace UnityEngine
 
 	public enum KeyCode
 	{
-		None,
 		Escape,
 		Home,
 		Menu
@@ -1515,7 +1508,7 @@ namespace UnityEngine
 
 		public static void LoadLevel (string name)
 		{
-			StandInPlayer.LoadScene (name, true);
+			StandInPlayer.LoadScene (name);
 		}
 
 		public static void OpenURL (string url)
@@ -1678,7 +1671,6 @@ namespace UnityEngine
 
 	public enum TextureWrapMode
 	{
-		Repeat,
 		Clamp
 	}
 
@@ -1735,15 +1727,14 @@ namespace UnityEngine.SceneManagement
 {
 	public enum LoadSceneMode
 	{
-		Single,
-		Additive
+		Single
 	}
 
 	public static class SceneManager
 	{
 		public static void LoadScene (string sceneName, LoadSceneMode mode)
 		{
-			StandInPlayer.LoadScene (sceneName, mode == LoadSceneMode.Single);
+			StandInPlayer.LoadScene (sceneName);
 		}
 	}
 }
