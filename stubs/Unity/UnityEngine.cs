@@ -36,7 +36,7 @@ namespace UnityEngine
 		internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode> (), keysUp = new HashSet<KeyCode> ();
 		static HashSet<KeyCode> keysQueued = new HashSet<KeyCode> ();
 		static readonly List<Action> inputQueued = new List<Action> (), inputLater = new List<Action> ();
-		internal static bool mouseHeld, mouseDown, mouseUp, inFrame;
+		internal static bool mouseHeld, mouseDown, inFrame;
 		internal static Vector3 mousePosition;
 		internal static int frame;
 		internal static string pendingScene;
@@ -50,7 +50,7 @@ namespace UnityEngine
 			keysDown.Clear ();
 			keysDown.UnionWith (keysQueued);
 			keysQueued.Clear ();
-			mouseDown = mouseUp = false;
+			mouseDown = false;
 			Action[] input = inputQueued.ToArray ();
 			inputQueued.Clear ();
 			foreach (Action a in input)
@@ -116,7 +116,7 @@ namespace UnityEngine
 			inputQueued.Clear ();
 			inputLater.Clear ();
 			Application.quitRequested = false;
-			mouseHeld = mouseDown = mouseUp = false;
+			mouseHeld = mouseDown = false;
 			mousePosition = Vector3.zero;
 			Time.time = Time.deltaTime = Time.unscaledDeltaTime = 0;
 			Time.timeScale = 1;
@@ -153,19 +153,13 @@ namespace UnityEngine
 
 		public static void MouseUp ()
 		{
-			inputQueued.Add (() => {
-				mouseHeld = false;
-				mouseUp = true;
-			});
+			inputQueued.Add (() => mouseHeld = false);
 		}
 
 		public static void Click (Vector3 screenPos)
 		{
 			MouseDown (screenPos);
-			inputLater.Add (() => {
-				mouseHeld = false;
-				mouseUp = true;
-			});
+			inputLater.Add (() => mouseHeld = false);
 		}
 
 		public static Vector3 ScreenPoint (Vector3 world)
@@ -1610,26 +1604,21 @@ namespace UnityEngine
 
 	public class Material : Object
 	{
-		public Shader shader;
 		public Texture mainTexture;
 		public Color color = Color.white;
-		readonly Dictionary<string, Vector4> vectors = new Dictionary<string, Vector4> ();
 
 		public Material (Shader shader)
 		{
-			this.shader = shader;
 		}
 
 		public Material (Material source)
 		{
-			shader = source?.shader;
 			mainTexture = source?.mainTexture;
 			color = source?.color ?? Color.white;
 		}
 
 		public void SetVector (string propertyName, Vector4 vector)
 		{
-			vectors [propertyName] = vector;
 		}
 	}
 
