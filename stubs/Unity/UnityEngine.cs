@@ -919,10 +919,12 @@ namespace UnityEngine
 
 	public struct Vector4
 	{
-		public float z, w;
+		public float x, y, z, w;
 
 		public Vector4 (float x, float y, float z, float w)
 		{
+			this.x = x;
+			this.y = y;
 			this.z = z;
 			this.w = w;
 		}
@@ -1019,7 +1021,7 @@ namespace UnityEngine
 
 	public struct Color
 	{
-		public float a;
+		public float r, g, b, a;
 
 		public Color (float r, float g, float b) : this (r, g, b, 1)
 		{
@@ -1027,6 +1029,9 @@ namespace UnityEngine
 
 		public Color (float r, float g, float b, float a)
 		{
+			this.r = r;
+			this.g = g;
+			this.b = b;
 			this.a = a;
 		}
 
