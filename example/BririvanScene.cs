@@ -44,7 +44,7 @@ public static class BririvanScene
 
 		GameObject mainGo = Obj ("main", ui, 0, 0);
 		bririvan_mainControl main = mainGo.AddComponent<bririvan_mainControl> ();
-		BlackRedScene.BuildDandB (mainGo);
+		GameObject dandb = BlackRedScene.BuildDandB (mainGo);
 		Wire (main, ui);
 		main.cam = cam;
 		main.overlayCam = overlayCam;
@@ -76,6 +76,8 @@ public static class BririvanScene
 		GameObject paytable = Obj ("UI paytable", ui, 0, 0);
 		Wire (paytable.AddComponent<bririvan_paytableScript> (), paytable.transform);
 		paytable.GetComponent<bririvan_paytableScript> ().cam = paytableCam;
+		paytableCam.enabled = false;
+		paytable.AddComponent<PaytableReelsButton> ().reels = dandb.transform.Find ("ReelsButton").gameObject;
 		main.ivySpriteL = Animated (Obj ("ivyL", ui, 0, 0));
 		main.ivySpriteL.AddComponent<bririvan_ivyScript> ();
 		main.ivySpriteR = Animated (Obj ("ivyR", ui, 0, 0));
@@ -160,5 +162,17 @@ public static class BririvanScene
 			else if (f.FieldType == typeof(AudioClip))
 				f.SetValue (target, new AudioClip { name = f.Name });
 		}
+	}
+}
+
+// The D&B's Reels button is offered only while the paytable's camera shows the table (the Reels case puts back the
+// camera mask that the Paytable case saved).
+public class PaytableReelsButton : MonoBehaviour
+{
+	public GameObject reels;
+
+	void Update ()
+	{
+		reels.SetActive (GetComponent<bririvan_paytableScript> ().cam.enabled);
 	}
 }

@@ -142,8 +142,11 @@ public class BririvanLevelTests : System.IDisposable
 		Assert.Equal (credits, Credits);
 		Win (main);
 		BririvanLevel.Press ("Right");
+		// the screen fades in before the first card result
+		Assert.DoesNotContain ("last card", BririvanStart.Show ());
 		StandInPlayer.Run (3);
 		Assert.Equal ("cards", main.gameMode);
+		Assert.Contains ("last card", BririvanStart.Show ());
 		BririvanLevel.Press ("Start");
 		StandInPlayer.Run (4);
 		Assert.Equal ("normal", main.gameMode);
@@ -185,6 +188,10 @@ public class BririvanLevelTests : System.IDisposable
 		StandInPlayer.Run (2);
 		Assert.Equal ("win", main.gameMode);
 		Assert.False (paytable.cam.enabled);
+		// Reels is not offered without the table: the win stays collectable
+		BririvanLevel.Press ("Reels");
+		StandInPlayer.Run (2);
+		Assert.Equal ("win", main.gameMode);
 		BririvanLevel.Press ("Start");
 		StandInPlayer.Run (30);
 		Assert.Equal (Slotgame.defaultCredits + main.earnings, Credits);
