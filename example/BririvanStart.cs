@@ -43,7 +43,7 @@ public static class BririvanStart
 			text += " freegames " + main.FGlabel1.text + "/" + main.FGlabel2.text;
 		if (main.gameMode == "ladder")
 			text += " ladder " + Slotgame.ladderRiskGame.CurrentResult;
-		else if (main.gameMode == "cards")
+		else if (main.gameMode == "cards" && Slotgame.blackRedRiskGame.CurrentResult != null)
 			text += " cards " + Slotgame.blackRedRiskGame.CurrentResult + " last card " + Slotgame.blackRedRiskGame.CurrentResult.GetHistoryString ();
 		else if (main.gameMode == "paytable") {
 			bririvan_paytableScript paytable = GameObject.Find ("UI paytable").GetComponent<bririvan_paytableScript> ();
