@@ -118,6 +118,7 @@ public static class KioskScene
 		d.windowBtm = Widget<UISlicedSprite> (t, "windowBtm");
 		d.windowFill = Widget<UISlicedSprite> (t, "windowFill");
 		d.closeBTN = Widget<UISprite> (t, "closeBTN");
+		d.closeBTN.gameObject.AddComponent<BoxCollider> ();
 		AddMessage (d.closeBTN.gameObject, view, "close", UIButtonMessage.Trigger.OnClick);
 		d.scrollPanel = Widget<UIPanel> (t, "scrollPanel");
 		d.scrollPanel.clipRange = new Vector4 (0, 0, 960, 500);

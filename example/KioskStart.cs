@@ -102,22 +102,21 @@ public static class KioskStart
 		return float.Parse (s, CultureInfo.InvariantCulture);
 	}
 
-	// The active object of that name nearest the camera, one with an enabled collider first.
+	// The object of that name nearest the camera that can be hit (active, with an enabled collider).
 	public static GameObject Find (string name)
 	{
 		GameObject found = null;
 		float best = float.MaxValue;
 		foreach (GameObject go in GameObject.all)
-			if (go.name == name && go.activeInHierarchy) {
-				BoxCollider c = go.GetComponent<BoxCollider> ();
-				float d = (go.transform.position - Camera.main.transform.position).magnitude - (c != null && c.enabled ? 1e6f : 0);
+			if (go.name == name && go.activeInHierarchy && go.GetComponent<BoxCollider> () is BoxCollider c && c.enabled) {
+				float d = (go.transform.position - Camera.main.transform.position).magnitude;
 				if (d < best) {
 					best = d;
 					found = go;
 				}
 			}
 		if (found == null)
-			throw new ArgumentException ("no object named " + name);
+			throw new ArgumentException ("no object named " + name + " that can be hit");
 		return found;
 	}
 

@@ -112,7 +112,7 @@ public class KioskRulesTests : KioskTest
 	{
 		KioskStart.Boot ();
 		Do ("swipe left", "swipe left");
-		GUIteaserGamesScript tile = Find<GUIteaserGamesScript> ("teaser 0");
+		GUIteaserGamesScript tile = KioskStart.Find ("teaser 0").GetComponent<GUIteaserGamesScript> ();
 		Assert.False (tile.IsReadyToPlay ());
 		tile.initializeStoreItem ("freeGame");
 		Do ("tap teaser 0", "yes");

@@ -41,7 +41,7 @@ public abstract class KioskTest : IDisposable
 
 	protected static T Find<T> (string name) where T : class
 	{
-		return KioskStart.Find (name).GetComponent<T> ();
+		return GameObject.Find (name).GetComponent<T> ();
 	}
 
 	protected static mainControl Main {

@@ -30,6 +30,9 @@ public class KioskTests : KioskTest
 	{
 		KioskScene.ConnectionCut = true;
 		KioskStart.Boot ();
+		// page 0 has no teaser; the GAMES page's teaser behind it cannot be hit
+		Assert.Throws<ArgumentException> (() => Do ("tap teaser 0"));
+		Assert.DoesNotContain ("store:", console.ToString ());
 		Assert.Contains ("page 0 GALERIE (no connection), scroll 52\n", KioskStart.Show ());
 		Assert.Contains ("page 1 NEWS (no connection), scroll 90\n", Do ("swipe left"));
 		Assert.Contains ("teaser 0: bririvan | [pic] | [buy]", Do ("swipe left"));
