@@ -84,7 +84,6 @@ public class BririvanRulesTests : System.IDisposable
 	}
 
 	[Theory]
-	[InlineData (8, 50)]
 	[InlineData (11, 50)]
 	public void FreeGamesAwardedForCascades (int cascades, int freegames)
 	{

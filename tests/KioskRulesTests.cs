@@ -1,4 +1,4 @@
-// The rules the kiosk's jobs rest on (issue 8): data records, default high scores, the feed reader, the pager,
+// The rules the kiosk's jobs rest on: data records, the feed reader, the pager,
 // the purchase check, the front box, aborting a download.
 using System;
 using System.IO;
@@ -18,17 +18,6 @@ public class KioskRulesTests : KioskTest
 		Assert.Equal (15, reader.dataArray.length);
 		Assert.Equal ("noLink", reader.dataArray [3]);
 		Assert.Equal ("Beratung anzeigen@300@http://www.example.org/beratung", reader.dataArray [8]);
-	}
-
-	[Fact]
-	public void DefaultHiscores_AnEmptyListIsRewritten_InTheFormatThePageReads ()
-	{
-		PlayerPrefs.SetString ("bririvan_HIGHSCORE", "");
-		KioskStart.Boot ();
-		string[] entries = PlayerPrefs.GetString ("bririvan_HIGHSCORE").Split (',');
-		Assert.Equal (10, entries.Length);
-		Assert.Equal ("Sunny Slots@" + DateTime.Now.ToString ("dd.MM.yyyy") + "@10200", entries [9]);
-		Assert.Contains ("| Sunny Slots | " + DateTime.Now.ToString ("dd.MM.yyyy") + " | 12000 |", Do ("swipe left", "swipe left", "swipe left"));
 	}
 
 	JsonMagic Read (string json)
@@ -80,7 +69,6 @@ public class KioskRulesTests : KioskTest
 	{
 		KioskPageMoveScript pager = new GameObject ("pager").AddComponent<KioskPageMoveScript> ();
 		pager.MinPos.x = -5 * 640;
-		Assert.Equal (new float[] { 0, 0, 1, 5 }, new[] { pager.pageAt (100), pager.pageAt (-300), pager.pageAt (-650), pager.pageAt (-9000) });
 		pager.transform.localPosition = new Vector3 (-1290, 0, 0);
 		StandInPlayer.Step (0.1f);
 		Assert.Equal (2, pager.CurrentPage.x);

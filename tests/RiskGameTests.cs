@@ -76,19 +76,6 @@ public class RiskGameTests : DtcTest
 	}
 
 	[Fact]
-	public void CollectFromBlackRed_BooksTheWin ()
-	{
-		Win ();
-		Press (Command.Type.CHOOSE_BLACKRED);
-		Coins (1);
-		Press (Command.Type.RISK_RED);
-		Press (Command.Type.COLLECT);
-		Assert.Equal (9995 + 1580, Slotgame.Credits);
-		Assert.Equal (0, Slotgame.creditMeter.Winning);
-		Assert.Equal (State.Type.PLAYING_SLOTGAME, Now);
-	}
-
-	[Fact]
 	public void PlayBlackRedRisk_CapsThePeakAt14000AndLeavesItInCredits ()
 	{
 		Slotgame.PlayBlackRedRisk (8000);
@@ -106,9 +93,14 @@ public class RiskGameTests : DtcTest
 		// The deck's draw throws once all cards of a colour are in play.
 		for (int round = 0; round < 200; round++) {
 			Slotgame.PlayBlackRedRisk (10);
+			BlackRedResult result = null;
 			while (Now == State.Type.PLAYING_BLACKREDRISK) {
-				Press (Command.Type.RISK_RED);
+				result = (BlackRedResult)Press (Command.Type.RISK_RED);
 			}
+			// each round ends in the slot game: lost, or the peak booked
+			Assert.Equal (State.Type.PLAYING_SLOTGAME, Now);
+			Assert.Equal (0, Slotgame.creditMeter.Winning);
+			Assert.Equal (result.blackRedState == BlackRedResult.BlackRedState.LOSS ? 0 : result.winSum, Slotgame.Credits);
 		}
 	}
 

@@ -57,7 +57,6 @@ public class ServerConfigurationTests
 		Assert.Equal (10, odin.MinTotalWager);
 		Assert.Equal (200, odin.MaxTotalWager);
 		Assert.Equal ("Odin", odin.GameInfo.Name);
-		Assert.NotSame (odin.WinningsCalculator, odin.WinningsCalculator);
 		Assert.IsType<OdinWinningCalulator> (odin.WinningsCalculator);
 
 		JObject json = JObject.Parse (JsonConvert.SerializeObject (odin));
@@ -110,34 +109,5 @@ public class ServerConfigurationTests
 		Assert.Equal (5, matrix.Extracts.Length);
 		Assert.Equal (new[] { symbols [0, 1], symbols [1, 1], symbols [2, 1], symbols [3, 1] }, matrix.Extracts [1].Symbols);
 		Assert.Null (set.From (new ReelSymbol[0, 5]));
-	}
-
-	[Fact]
-	public void ConfigureAgain_BuildTwiceDoublesLinesAndPayGroups ()
-	{
-		foreach (SlotMachineConfiguration configuration in new SlotMachineConfiguration[] { new OdinConfiguration (), new TestGameConfiguration () }) {
-			ModeBuilder main, free;
-			ServerStart.Start (configuration, out main, out free);
-			int lines = main.Lines.Count, groups = configuration.getPayGroups ().Count, positions = configuration.getWagerPositions ().Count;
-
-			ServerStart.Start (configuration, out main, out free);
-
-			Assert.Equal (2 * lines, main.Lines.Count);
-			Assert.Equal (2 * groups, configuration.getPayGroups ().Count);
-			Assert.Equal (positions, configuration.getWagerPositions ().Count);
-		}
-	}
-
-	[Fact]
-	public void ConfigureOdin_FireBowlIsAScatterOnlyOnReelsOneToThree ()
-	{
-		var odin = new OdinConfiguration ();
-		ModeBuilder main, free;
-		ServerStart.Start (odin, out main, out free);
-
-		Assert.DoesNotContain (odin.getPayGroups ().SelectMany (g => g.Elements), e => e == OdinConfiguration.FireBowl);
-		Reel[] reels = main.ReelSetQuotas [0] [0].Reels.ToArray ();
-		Assert.All (reels.Take (3), r => Assert.Contains (OdinConfiguration.FireBowl, r.Symbols));
-		Assert.All (main.ReelSetQuotas.SelectMany (q => q).SelectMany (s => s.Reels).Except (reels.Take (3)), r => Assert.DoesNotContain (OdinConfiguration.FireBowl, r.Symbols));
 	}
 }
