@@ -1,6 +1,6 @@
 // Scene code for bririvan's black/red gamble screen (002: BlackRedRiskScript, CardsScript, CardScript): the
-// BlackRedRiskPrefab as the level holds it, and the level objects it works with (camera, game logic, the D&B with
-// its buttons and digits, cross fade, sounds). bririvan's level reuses BuildPrefab, BuildDandB,
+// BlackRedRiskPrefab as the level holds it, and the level objects it works with (the D&B with its buttons and
+// digits, cross fade, sounds). bririvan's level reuses BuildPrefab, BuildDandB,
 // BuildCrossFade and BuildSounds.
 // No art: sprites are blank placeholders; the sounds are blank clips, only BrRgPeakWin keeps its 6.5 s.
 using UnityEngine;
@@ -50,20 +50,6 @@ public static class BlackRedScene
 		script.Clubs = Sprite (Child (card, "Clubs", Vector3.zero));
 		script.CardRotation = card.AddComponent<Animation> ();
 		return card;
-	}
-
-	// The level's objects the gamble screen needs, with `receiver` getting the D&B's button messages.
-	public static void BuildHost (GameObject receiver)
-	{
-		GameObject camera = new GameObject ("Main Camera") { tag = "MainCamera" };
-		camera.transform.localPosition = new Vector3 (0, 0, -1000);
-		Camera cam = camera.AddComponent<Camera> ();
-		cam.orthographic = true;
-		cam.orthographicSize = 320;
-		new GameObject ("PrirorioGameLogic").AddComponent<DTCSlotgame> ();
-		BuildDandB (receiver);
-		BuildCrossFade ();
-		BuildSounds ();
 	}
 
 	// The black cover in front of everything, hidden until a fade out.

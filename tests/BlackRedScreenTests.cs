@@ -15,13 +15,27 @@ public class BlackRedScreenTests : System.IDisposable
 	{
 		StandInPlayer.Reset ();
 		main = new GameObject ("main");
-		BlackRedScene.BuildHost (main);
+		BuildHost (main);
 		prefab = BlackRedScene.BuildPrefab ();
 	}
 
 	public void Dispose ()
 	{
 		StandInPlayer.Reset ();
+	}
+
+	// The level's objects the gamble screen needs, with `receiver` getting the D&B's button messages.
+	static void BuildHost (GameObject receiver)
+	{
+		GameObject camera = new GameObject ("Main Camera") { tag = "MainCamera" };
+		camera.transform.localPosition = new Vector3 (0, 0, -1000);
+		Camera cam = camera.AddComponent<Camera> ();
+		cam.orthographic = true;
+		cam.orthographicSize = 320;
+		new GameObject ("PrirorioGameLogic").AddComponent<DTCSlotgame> ();
+		BlackRedScene.BuildDandB (receiver);
+		BlackRedScene.BuildCrossFade ();
+		BlackRedScene.BuildSounds ();
 	}
 
 	// The risk game's first colour is Slotgame.rng's first Next(2): 0 = red (Left), else black (Right).

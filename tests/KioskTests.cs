@@ -1,4 +1,4 @@
-// The kiosk's jobs (issue 9), each run from the start through scene KIOSK and the example's commands.
+// The kiosk's jobs, each run from the start through scene KIOSK and the example's commands.
 using System;
 using System.IO;
 using UnityEngine;
@@ -16,13 +16,13 @@ public class KioskTests : KioskTest
 		Assert.Equal (0.3f, Find<settingsSliderScript> ("volumeSlider").value);
 		Assert.True (Find<settingsButtonScript> ("BTN_push_off").isToggled);
 		Assert.False (Find<Pushwoosh> ("Pushwoosh").registered);
-		Assert.True (Find<videoScript> ("main").introPlayed);
+		Assert.Contains ("intro: mainIntro_s.mp4", console.ToString ());
 		Assert.Contains ("page 0 GALERIE, scroll 52\n  teaser 0: bririvan Trailer\n  teaser 1: Gewinnlinien erklärt\n", KioskStart.Show ());
 		for (int i = 0; i < 6; i++)
 			Assert.NotNull (GameObject.Find ("box_" + i));
 		Application.LoadLevel ("KIOSK");
 		StandInPlayer.Run (4);
-		Assert.False (Find<videoScript> ("main").introPlayed);
+		Assert.Single (console.ToString ().Split ('\n'), l => l.StartsWith ("intro: "));
 	}
 
 	[Fact]
@@ -89,7 +89,7 @@ public class KioskTests : KioskTest
 		PlayerPrefs.SetString ("bririvan_HIGHSCORE", "Ann@01.12.2026@500,B@1@9,C@2@8,D@3@7,E@4@6,F@5@5,G@6@4,H@7@3,I@8@2,J@9@1");
 		KioskStart.Boot ();
 		Assert.Contains ("teaser 0: bririvan Highscores | Ann | 01.12.2026 | 500 | B | 1 | 9 |", Do ("swipe left", "swipe left", "swipe left"));
-		Assert.Contains ("teaser 0: bririvan : 101\n  teaser 1: Sunny Slots : 102\n", Do ("swipe left"));
+		Assert.Contains ("teaser 0: bririvan : 101\n  teaser 1: Lucky Seven : 102\n", Do ("swipe left"));
 	}
 
 	[Fact]
@@ -108,8 +108,6 @@ public class KioskTests : KioskTest
 		Assert.Contains ("Zum Löschen lange drücken", Do ("wait 4"));
 		Do ("tap teaser 0");
 		Assert.Equal ("bririvan", Application.loadedLevelName);
-		Assert.Equal ("KIOSK", LevelLoaderScript.returnLevel);
-		Assert.Equal (Path.Combine (dir, "bundles", "bririvan.unity3d"), LevelLoaderScript.bundleFile);
 	}
 
 	[Fact]

@@ -9,11 +9,9 @@ using UnityEngine;
 public class videoScript : MonoBehaviour
 {
 	public string introMovie = "mainIntro_s.mp4";
-	public bool introPlayed;
 	
 	public void playMainIntro()
 	{
-		introPlayed = true;
 		Debug.Log("intro: " + introMovie);
 	}
 }
