@@ -303,7 +303,7 @@ namespace UnityEngine
 			return (T)map [original];
 		}
 
-		// Copies what Unity would serialize: public fields (and arrays/lists of them), references into the cloned
+		// Copies what Unity would serialize: public fields (and arrays of them), references into the cloned
 		// hierarchy pointing at their clones.
 		static void CopyFields (Component from, Component to, Dictionary<Object, Object> map)
 		{
@@ -321,12 +321,6 @@ namespace UnityEngine
 				System.Array copy = (System.Array)a.Clone ();
 				for (int i = 0; i < copy.Length; i++)
 					copy.SetValue (Remap (copy.GetValue (i), map), i);
-				return copy;
-			}
-			if (v is IList l && v.GetType ().IsGenericType && v.GetType ().GetGenericTypeDefinition () == typeof(List<>)) {
-				IList copy = (IList)Activator.CreateInstance (v.GetType ());
-				foreach (object e in l)
-					copy.Add (Remap (e, map));
 				return copy;
 			}
 			return v;
@@ -729,21 +723,12 @@ namespace UnityEngine
 				Debug.LogError ("SendMessage " + method + " has no receiver! (" + name + ")");
 		}
 
-		// An active object by name, or by a "/" path of names from a root.
+		// An active object by name.
 		public static GameObject Find (string name)
 		{
-			string[] path = name.Trim ('/').Split ('/');
 			foreach (GameObject go in all)
-				if (go.name == path [path.Length - 1] && go.activeInHierarchy) {
-					Transform t = go.transform;
-					int i = path.Length - 1;
-					while (i > 0 && t.parent != null && t.parent.name == path [i - 1]) {
-						t = t.parent;
-						i--;
-					}
-					if (i == 0 && (path.Length == 1 || !name.StartsWith ("/") || t.parent == null))
-						return go;
-				}
+				if (go.name == name && go.activeInHierarchy)
+					return go;
 			return null;
 		}
 	}
@@ -804,16 +789,10 @@ namespace UnityEngine
 			return new Vector3 (v.x / localScale.x, v.y / localScale.y, v.z / localScale.z);
 		}
 
-		// A child by name, or by a "/" path of names.
+		// A child by name.
 		public Transform Find (string name)
 		{
-			Transform t = this;
-			foreach (string part in name.Split ('/')) {
-				t = t.children.Find (c => c.name == part);
-				if (t == null)
-					return null;
-			}
-			return t;
+			return children.Find (c => c.name == name);
 		}
 
 		public IEnumerator GetEnumerator ()
@@ -1426,13 +1405,11 @@ namespace UnityEngine
 	// Text files are read from the folder that the environment variable UNITY_RESOURCES names (if set), then from the first
 	// folders named Resources found beside the program or in an ancestor folder up to the one holding the solution
 	// (*.slnx), each searched one level down too (e.g. <repo>/001_part/Resources). A path is the file name without
-	// extension; untyped loads take .txt/.json/.xml/.csv/.bytes or extensionless files. Anything else (textures,
-	// atlases, audio) is a blank placeholder, one per path and type.
+	// its .txt. Anything else (textures, atlases, audio) is a blank placeholder, one per path and type.
 	public static class Resources
 	{
 		static readonly Dictionary<string, Object> placeholders = new Dictionary<string, Object> ();
 		static List<string> folders;
-		static readonly string[] textFiles = { "", ".txt", ".json", ".xml", ".csv", ".bytes" };
 
 		static List<string> Folders {
 			get {
@@ -1462,16 +1439,14 @@ namespace UnityEngine
 
 		public static Object Load (string path, Type type)
 		{
-			if (type == typeof(TextAsset) || type == typeof(Object))
+			if (type == typeof(TextAsset)) {
 				foreach (string folder in Folders) {
-					string dir = System.IO.Path.GetDirectoryName (System.IO.Path.Combine (folder, path));
-					if (Directory.Exists (dir))
-						foreach (string file in Directory.GetFiles (dir, System.IO.Path.GetFileName (path) + "*"))
-							if (System.IO.Path.GetFileNameWithoutExtension (file) == System.IO.Path.GetFileName (path) && (type == typeof(TextAsset) || textFiles.Contains (System.IO.Path.GetExtension (file))))
-								return new TextAsset { name = System.IO.Path.GetFileName (path), text = File.ReadAllText (file) };
+					string file = System.IO.Path.Combine (folder, path + ".txt");
+					if (File.Exists (file))
+						return new TextAsset { name = System.IO.Path.GetFileName (path), text = File.ReadAllText (file) };
 				}
-			if (type == typeof(TextAsset))
 				return null;
+			}
 			string key = type.Name + ":" + path;
 			if (!placeholders.TryGetValue (key, out Object o) || o.destroyed) {
 				if (typeof(Component).IsAssignableFrom (type))

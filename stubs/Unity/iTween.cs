@@ -100,7 +100,6 @@ public class iTween : MonoBehaviour
 		to = args.TryGetValue ("scale", out object s) && s is Vector3 v ? v : from;
 		to.x = Float ("x", to.x);
 		to.y = Float ("y", to.y);
-		to.z = Float ("z", to.z);
 	}
 
 	void Update ()
