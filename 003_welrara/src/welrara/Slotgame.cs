@@ -42,7 +42,10 @@ namespace welrara
 			GS_BONUSGAME = 4,
 			GS_COLLECTORBET = 5,
 			GS_BLACKREDRISK = 6,
-			GS_LADDERRISK = 7, Attract, WinAttract, Win
+			Attract = 8,
+			WinAttract = 9,
+			Win = 10,
+			GS_LADDERRISK = 7
 		}
 
 		public enum Mode
