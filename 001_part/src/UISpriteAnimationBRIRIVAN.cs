@@ -26,15 +26,24 @@ public class UISpriteAnimationBRIRIVAN : MonoBehaviour
 	public void RebuildSpriteList()
 	{
 		if (mSprite == null) mSprite = GetComponent<UISprite>();
-		mSpriteNames.Clear();
-		if (mSprite.atlas != null)
+		mSpriteNames = SpriteNames(mSprite, namePrefix);
+	}
+
+	/// <summary>
+	/// The sprites of the sprite's current atlas whose names start with prefix, sorted.
+	/// </summary>
+	public static List<string> SpriteNames(UISprite sprite, string prefix)
+	{
+		List<string> names = new List<string>();
+		if (sprite.atlas != null)
 		{
-			foreach (string spriteName in mSprite.atlas.GetListOfSprites())
+			foreach (string spriteName in sprite.atlas.GetListOfSprites())
 			{
-				if (spriteName.StartsWith(namePrefix)) mSpriteNames.Add(spriteName);
+				if (spriteName.StartsWith(prefix)) names.Add(spriteName);
 			}
 		}
-		mSpriteNames.Sort();
+		names.Sort();
+		return names;
 	}
 
 	void Update()

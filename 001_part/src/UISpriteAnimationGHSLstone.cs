@@ -19,15 +19,7 @@ public class UISpriteAnimationGHSLstone : MonoBehaviour
 	public void RebuildSpriteList()
 	{
 		if (mSprite == null) mSprite = GetComponent<UISprite>();
-		mSpriteNames.Clear();
-		if (mSprite.atlas != null)
-		{
-			foreach (string spriteName in mSprite.atlas.GetListOfSprites())
-			{
-				if (spriteName.StartsWith(mPrefix)) mSpriteNames.Add(spriteName);
-			}
-		}
-		mSpriteNames.Sort();
+		mSpriteNames = UISpriteAnimationBRIRIVAN.SpriteNames(mSprite, mPrefix);
 	}
 
 	/// <summary>
