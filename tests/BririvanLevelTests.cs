@@ -102,7 +102,16 @@ public class BririvanLevelTests : System.IDisposable
 			StandInPlayer.Run (1);
 		}
 		Assert.Equal (0, main.freegames);
-		StandInPlayer.Run (12);
+		// the end banner slides out before its halves go
+		bririvan_bannerScript banner = main.banner.GetComponent<bririvan_bannerScript> ();
+		for (int i = 0; i < 400 && !banner.isOnScreen; i++)
+			StandInPlayer.Step (0.1f);
+		for (int i = 0; i < 400 && banner.isOnScreen; i++)
+			StandInPlayer.Step (0.1f);
+		StandInPlayer.Run (0.5f);
+		Assert.True (banner.bannerL.activeSelf);
+		StandInPlayer.Run (2);
+		Assert.False (banner.bannerL.activeSelf);
 		Assert.Equal ("normal", main.gameMode);
 	}
 

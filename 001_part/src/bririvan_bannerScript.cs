@@ -162,9 +162,6 @@ public IEnumerator showComplete()
 	{
 		mainCon.switchGameMode( "normal" );
 		hide();
-		// In "end" mode hideComplete is called right away as well as again from the tween's
-		// onComplete, so its auto-start Invoke can be queued twice.
-		hideComplete();
 	}
 	else
 	{
