@@ -21,8 +21,8 @@ public class GUIgroupSettingsScript : MonoBehaviour
 	private int scrollMax = 0;
 	
 	/// <summary>
-	/// Overshoot step per call. It keeps the sign of the last free move and decays by 5% for each
-	/// call made past an edge.
+	/// Overshoot step per call. It points the way of the push and decays by 5% for each call made
+	/// past an edge.
 	/// </summary>
 	private float elasto = 3.0f;
 	
@@ -69,7 +69,7 @@ public class GUIgroupSettingsScript : MonoBehaviour
             }
             else
             {
-                elasto *= 0.95f;
+                elasto = Mathf.Abs(elasto) * 0.95f;
                 maxReached = true;
                 float tempPos = scrollGroup.transform.localPosition.y + elasto;
                 Vector3 pos0 = scrollGroup.transform.localPosition;
@@ -94,7 +94,7 @@ public class GUIgroupSettingsScript : MonoBehaviour
                 }
                 else
                 {
-                    elasto *= 0.95f;
+                    elasto = -Mathf.Abs(elasto) * 0.95f;
                     maxReached = true;
                     float tempPos = scrollGroup.transform.localPosition.y + elasto;
                     Vector3 pos0 = scrollGroup.transform.localPosition;

@@ -28,6 +28,7 @@ public class GUIteaserGalerieScript : MonoBehaviour
 	public string videoURL;
 	
 	private bool deactivated;
+	private bool loadingPic;
 	
 	public virtual void  Start()
 	{
@@ -36,11 +37,15 @@ public class GUIteaserGalerieScript : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Clears the shared flag so a box destroyed mid-download does not block the others forever.
+	/// Clears the shared flag if this box holds it, so a box destroyed mid-download does not block
+	/// the others forever.
 	/// </summary>
 	public virtual void  OnDestroy()
 	{
-		msLoadingPicFlag = false;
+		if (loadingPic)
+		{
+			msLoadingPicFlag = false;
+		}
 	}
 	
 	public virtual void  setID( int val )
@@ -92,8 +97,7 @@ public class GUIteaserGalerieScript : MonoBehaviour
 	{
 		String url = pc.Trim();
 		
-		// A trimmed URL of 1 to 3 characters throws here, because Substring needs 4 characters.
-		if (url.Length > 0 && url.Substring(0, 4) == "http")
+		if (url.Length > 3 && url.Substring(0, 4) == "http")
 		{
 			pic.material = new Material(pic.material);
 			
@@ -115,7 +119,7 @@ public class GUIteaserGalerieScript : MonoBehaviour
 				yield break;
 			}
 			
-			msLoadingPicFlag = true;
+			msLoadingPicFlag = loadingPic = true;
 
             WWW www = new WWW(url);
 
@@ -150,9 +154,8 @@ public class GUIteaserGalerieScript : MonoBehaviour
                     break;
                 }
             }
+			msLoadingPicFlag = loadingPic = false;
 		}
-		
-		msLoadingPicFlag = false;
 	}
 	
 	public virtual void  setVideoLink( string url )

@@ -18,6 +18,7 @@ public class GUIteaserNewsScript : UnityEngine.MonoBehaviour
 	public System.Int32 ID;
 	public System.String permaLink;
 	private System.Boolean deactivated;
+	private System.Boolean loadingPic;
 	public UnityEngine.GameObject parentGroup;
 	public UILabel headline;
 	public UILabel body;
@@ -44,8 +45,10 @@ public class GUIteaserNewsScript : UnityEngine.MonoBehaviour
 	
 	public virtual void  OnDestroy()
 	{
-		// Cleared here so a tile destroyed mid-download does not block the others forever.
-		msLoadingPicFlag = false;
+		// Cleared here if this tile holds it, so a tile destroyed mid-download does not block the
+		// others forever.
+		if (loadingPic)
+			msLoadingPicFlag = false;
 	}
 	
 	public virtual void  setID(System.Int32 val)
@@ -109,7 +112,7 @@ public class GUIteaserNewsScript : UnityEngine.MonoBehaviour
 		// 20,000,000 bytes.
 		if (mem < 350 && mainControl.msPicMemory > 20000000)
 			yield break;
-		msLoadingPicFlag = true;
+		msLoadingPicFlag = loadingPic = true;
 		if (pc != (System.String)(string.Empty))
 		{
 			UnityEngine.WWW www = new UnityEngine.WWW(pc.Trim());
@@ -138,7 +141,7 @@ public class GUIteaserNewsScript : UnityEngine.MonoBehaviour
 				}
 			}
 		}
-		msLoadingPicFlag = false;
+		msLoadingPicFlag = loadingPic = false;
 	}
 	
 	public virtual void  setPermaLink(System.String lnk)

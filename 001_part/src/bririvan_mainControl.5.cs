@@ -337,8 +337,8 @@ public partial class bririvan_mainControl : MonoBehaviour
 	public virtual void displayPointsBet(int inp)
 	{
 		// Writes Value directly with no count-up animation, so credits spent on a fast action show
-		// at once. The display object is not switched here, so it updates whichever digits
-		// switchDisplayTypo selected last.
+		// at once, on the credits digits.
+		switchDisplayTypo("store");
 		points = points + inp;
 		
 		//instantly shows credits if they are spent (cause the action can happen fast)		

@@ -537,8 +537,7 @@ public partial class bririvan_mainControl : UnityEngine.MonoBehaviour
     }
 
     /// <summary>
-    /// iTween callback that sets the volume each frame. The clamp to 0 below 0.05 is immediately
-    /// overwritten by val, so the plain value always wins.
+    /// iTween callback that sets the volume each frame. A fade down goes silent at 0.05 and below.
     /// </summary>
     public virtual void updateBGMfade(System.Single val)
     {
@@ -546,7 +545,10 @@ public partial class bririvan_mainControl : UnityEngine.MonoBehaviour
         {
             this.BGMaudio.volume = ((float)(0));
         }
-        this.BGMaudio.volume = val;
+        else
+        {
+            this.BGMaudio.volume = val;
+        }
     }
 
     /// <summary>

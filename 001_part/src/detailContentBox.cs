@@ -25,6 +25,7 @@ public class detailContentBox : MonoBehaviour
 	
 	private int topWidth;
 	private int fullWidth;
+	private Texture loadedPic;
 	
 	public bool textMode;
 	
@@ -194,11 +195,18 @@ public class detailContentBox : MonoBehaviour
 			if (www.error != null)
 			{
 				Debug.Log(RuntimeServices.op_Addition("err ", www.error));
+				www.Dispose();
 				break;
 			}
 			if (www.isDone)
 			{
-				pic.material.mainTexture = www.textureNonReadable;
+				// The previous entry's picture is released before this one takes its place.
+				if (loadedPic != null)
+				{
+					Destroy(loadedPic);
+				}
+				pic.material.mainTexture = loadedPic = www.textureNonReadable;
+				www.Dispose();
 				hideLoader(true);
 				break;
 			}

@@ -596,9 +596,9 @@ public partial class mainControl : MonoBehaviour {
 		} else if(Input.GetKeyUp(KeyCode.Menu)) {
 			if(!detailGUICon.activated) {
 				GetComponent<AudioSource>().PlayOneShot(buttonClickSound, mainVolume);
-				if(stopped)
+				if(SettingsBackButton.activeSelf)
 					showSettingsScreen(false);
-				else
+				else if(!stopped)
 					showSettingsScreen(true);
 			}
 		}

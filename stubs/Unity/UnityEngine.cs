@@ -1510,7 +1510,7 @@ namespace UnityEngine
 	}
 
 	// file: URLs are read at once (text, bytes; a texture is a blank placeholder); other URLs fail with an error.
-	public class WWW : YieldInstruction
+	public class WWW : YieldInstruction, IDisposable
 	{
 		public string error, text;
 		public byte[] bytes;
@@ -1530,6 +1530,12 @@ namespace UnityEngine
 
 		public Texture2D textureNonReadable {
 			get { return new Texture2D (2, 2); }
+		}
+
+		public void Dispose ()
+		{
+			bytes = null;
+			text = null;
 		}
 	}
 
