@@ -71,7 +71,7 @@ public class ServerConfigurationTests
 		ModeBuilder main, free;
 		ServerStart.Start (game, out main, out free);
 
-		Assert.Equal ("10 THREE=2 FOUR=10 FIVE=50; A J K Q THREE=5 FOUR=25 FIVE=200; SCATTER THREE=20 FOUR=100 FIVE=1000", Groups (game));
+		Assert.Equal ("10 THREE=2 FOUR=10 FIVE=50; A J K Q THREE=5 FOUR=25 FIVE=200; SCATTER TWO=10 THREE=20 FOUR=100 FIVE=1000", Groups (game));
 		Assert.Equal (6, main.Lines.Count);
 		Assert.Equal (new[] { 1, 2, 3, 4, 5 }, game.getWagerPositions ().Keys);
 		foreach (ModeBuilder mode in new[] { main, free }) {

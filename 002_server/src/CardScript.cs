@@ -22,8 +22,11 @@ public class CardScript : UnityEngine.MonoBehaviour {
 
   public void Set(Card.CSuit suit, Card.CRank rank, bool showCardFlag) {
 
-    // set current visible card //
+    // set current visible card, the previous suit's sprite off //
 
+    if (mCurrentCard != null) {
+      mCurrentCard.GetComponent<UnityEngine.Renderer>().enabled = false;
+    }
     mCurrentCard = mSuitList[suit];
     // The frame index is the rank's enum value, so the sprite frames must follow CRank order.
     mCurrentCard.FrameNr = (int)rank;

@@ -62,6 +62,7 @@ namespace de.prirorio.server.gamingbase.model.paytable
 
 	public enum Occurrence
 	{
+		TWO = 2,
 		THREE = 3,
 		FOUR = 4,
 		FIVE = 5

@@ -125,7 +125,7 @@ namespace de.prirorio.server.gamingbase.slotmachine.testing
 			var PayGroupScatter = new PayGroup(new PayTableElement[]{
 					SYMBOL_SCATTER,
 			});
-			PayGroupScatter.addWinFactor(Occurrence.THREE, 10);
+			PayGroupScatter.addWinFactor(Occurrence.TWO, 10);
 			PayGroupScatter.addWinFactor(Occurrence.THREE, 20);
 			PayGroupScatter.addWinFactor(Occurrence.FOUR, 100);
 			PayGroupScatter.addWinFactor(Occurrence.FIVE, 1000);
@@ -137,8 +137,7 @@ namespace de.prirorio.server.gamingbase.slotmachine.testing
 			evaluatorLeft.SymbolScope = new SymbolScope().excluding(SYMBOL_SCATTER);
 			evaluatorLeft.addWild(new Wild(SYMBOL_SUN));
 
-			// Counts scatters from two upward, while PayGroupScatter lists factors only from
-			// THREE.
+			// Counts scatters from two upward, as PayGroupScatter lists factors from TWO.
 			var evaluatorScatter = new ScatterEvaluator(Range.from(2));
 			evaluatorScatter.SymbolScope = new SymbolScope().including(SYMBOL_SCATTER);
 
