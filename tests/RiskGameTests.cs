@@ -6,7 +6,7 @@ using Xunit;
 // 3 -> 0 1 1 0, 60 -> 0 0 1 0 0.
 public class RiskGameTests : DtcTest
 {
-	// 790 pending from the winning layout, in CHOOSING_RISKGAME.
+	// 830 pending from the winning layout, in CHOOSING_RISKGAME.
 	void Win ()
 	{
 		Start (Slotgame.Mode.WINTEST_WIN);
@@ -24,7 +24,7 @@ public class RiskGameTests : DtcTest
 		Win ();
 		BlackRedResult result = (BlackRedResult)Press (Command.Type.CHOOSE_BLACKRED);
 		Assert.Equal (BlackRedResult.BlackRedState.INITIAL, result.blackRedState);
-		Assert.Equal (new[] { 790, 790, 1580 }, new[] { result.winSum, result.nextStake, result.nextWinSum });
+		Assert.Equal (new[] { 830, 830, 1660 }, new[] { result.winSum, result.nextStake, result.nextWinSum });
 		Assert.Equal (4, result.cards.Count);
 		Assert.Same (result, Slotgame.blackRedRiskGame.CurrentResult);
 		Assert.Equal (State.Type.PLAYING_BLACKREDRISK, Now);
@@ -40,8 +40,8 @@ public class RiskGameTests : DtcTest
 		Coins (1);
 		BlackRedResult result = (BlackRedResult)Press (Command.Type.RISK_RED);
 		Assert.Equal (BlackRedResult.BlackRedState.NORMAL, result.blackRedState);
-		Assert.Equal (new[] { 1, 1580, 3160 }, new[] { result.blackRedRound, result.winSum, result.nextWinSum });
-		Assert.Equal (1580, Slotgame.creditMeter.Winning);
+		Assert.Equal (new[] { 1, 1660, 3320 }, new[] { result.blackRedRound, result.winSum, result.nextWinSum });
+		Assert.Equal (1660, Slotgame.creditMeter.Winning);
 		Assert.Equal (before.GetRange (1, 3), result.cards.GetRange (0, 3));
 		Assert.Equal (Card.CColor.RED, LastCardColor (result));
 	}
@@ -69,9 +69,9 @@ public class RiskGameTests : DtcTest
 		Press (Command.Type.CHOOSE_BLACKRED);
 		BlackRedResult result = (BlackRedResult)Press (Command.Type.DIVIDE_RISK);
 		Assert.Equal (BlackRedResult.BlackRedState.DIVIDE, result.blackRedState);
-		Assert.Equal (new[] { 0, 395, 790 }, new[] { result.blackRedRound, result.winSum, result.nextWinSum });
-		Assert.Equal (9995 + 395, Slotgame.Credits);
-		Assert.Equal (395, Slotgame.creditMeter.Winning);
+		Assert.Equal (new[] { 0, 415, 830 }, new[] { result.blackRedRound, result.winSum, result.nextWinSum });
+		Assert.Equal (9995 + 415, Slotgame.Credits);
+		Assert.Equal (415, Slotgame.creditMeter.Winning);
 		Assert.Equal (State.Type.PLAYING_BLACKREDRISK, Now);
 	}
 
@@ -111,7 +111,7 @@ public class RiskGameTests : DtcTest
 		LadderResult result = (LadderResult)Press (Command.Type.CHOOSE_LADDER);
 		Assert.Equal (LadderResult.LadderState.INITIAL, result.ladderState);
 		Assert.Equal (new[] { 7, 640, 8, 1280 }, new[] { result.alternatingLowerLevel, result.alternatingLowerValue, result.alternatingHigherLevel, result.alternatingHigherValue });
-		Assert.Equal (790, result.GetTotalWin ());
+		Assert.Equal (830, result.GetTotalWin ());
 		Assert.Same (result, Slotgame.ladderRiskGame.CurrentResult);
 		Assert.Equal (State.Type.PLAYING_LADDERRISK, Now);
 		Assert.Equal (Slotgame.GameState.GS_LADDERRISK, Slotgame.currentGameState);

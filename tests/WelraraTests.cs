@@ -15,6 +15,10 @@ public class WelraraTests : DtcTest
 		Assert.Equal (5, Slotgame.creditMeter.Stake);
 		Exception e = Record.Exception (() => new GameObject ("second").AddComponent<DTCSlotgame> ());
 		Assert.IsType<UnityException> (e is TargetInvocationException ? e.InnerException : e);
+		// the refused one goes; the first stays the game
+		UnityEngine.Object.Destroy (GameObject.Find ("second"));
+		Assert.Equal (10000, Slotgame.defaultCredits);
+		Assert.False (CreditMeter.creditsAtZero);
 	}
 
 	[Fact]
@@ -38,14 +42,15 @@ public class WelraraTests : DtcTest
 	}
 
 	[Fact]
-	public void Spin_WinningLayoutPays790AtStake5AndLeavesItPending ()
+	public void Spin_WinningLayoutPays830AtStake5AndLeavesItPending ()
 	{
 		Start (Slotgame.Mode.WINTEST_WIN);
 		SlotResult result = (SlotResult)Press (Command.Type.PLAY);
-		Assert.Equal (790, result.GetTotalWin ());
+		Assert.Equal (830, result.GetTotalWin ());
+		Assert.All (result.winnings, w => Assert.Equal (w.symbols, w.points.ConvertAll (result.matrix.GetSymbolAt)));
 		Assert.Equal ("[CHERRY MERKURSUN PLUM CHERRY][CHERRY MERKURSUN PLUM CHERRY][CHERRY MERKURSUN PLUM ORANGE]", result.matrix.Serialize ());
 		Assert.Equal (9995, Slotgame.Credits);
-		Assert.Equal (790, Slotgame.creditMeter.Winning);
+		Assert.Equal (830, Slotgame.creditMeter.Winning);
 		Assert.Equal (State.Type.CHOOSING_RISKGAME, Now);
 	}
 
@@ -67,11 +72,11 @@ public class WelraraTests : DtcTest
 		Press (Command.Type.CHANGE_STAKE);
 		Coins (42);
 		SlotResult result = (SlotResult)Press (Command.Type.PLAY);
-		// Rows 1-3 are read: LEMON x3 on line 2 pays 40, RHOMB x3 on line 3 pays 5, at line stake 10 / 5.
+		// LEMON x3 on lines 1, 2 and 4 pays 40 each, at line stake 10 / 5.
 		Assert.Equal ("[LEMON LEMON RHOMB RHOMB][LEMON LEMON LEMON RHOMB][LEMON LEMON LEMON RHOMB]", result.matrix.Serialize ());
-		Assert.Equal (90, result.GetTotalWin ());
+		Assert.Equal (240, result.GetTotalWin ());
 		Assert.Equal (9990, Slotgame.Credits);
-		Assert.Equal (90, Slotgame.creditMeter.Winning);
+		Assert.Equal (240, Slotgame.creditMeter.Winning);
 	}
 
 	[Fact]
@@ -138,7 +143,7 @@ public class WelraraTests : DtcTest
 		Start (Slotgame.Mode.WINTEST_WIN);
 		Press (Command.Type.PLAY);
 		Press (Command.Type.COLLECT);
-		Assert.Equal (9995 + 790, Slotgame.Credits);
+		Assert.Equal (9995 + 830, Slotgame.Credits);
 		Assert.Equal (0, Slotgame.creditMeter.Winning);
 		Assert.Equal (State.Type.PLAYING_SLOTGAME, Now);
 	}
@@ -157,7 +162,7 @@ public class WelraraTests : DtcTest
 		Press (Command.Type.CHOOSE_LADDER);
 		Assert.IsType<InvalidCommandResult> (Press (Command.Type.CHOOSE_BLACKRED));
 		Assert.IsType<InvalidCommandResult> (Press (Command.Type.RISK_BLACK));
-		Assert.Equal (790, Slotgame.creditMeter.Winning);
+		Assert.Equal (830, Slotgame.creditMeter.Winning);
 	}
 
 	[Fact]
@@ -204,10 +209,10 @@ public class DtcStartTests
 		DtcStart.Run (new[] { "dtc", "WINTEST_WIN" }, new StringReader ("Start\nRight\nSoftkey\nStart\nSoftkey\nquit\n"), output);
 		string text = output.ToString ();
 		Assert.Contains ("SlotResult\n  grid [CHERRY MERKURSUN PLUM CHERRY]", text.Replace ("\r", ""));
-		Assert.Contains ("win 790", text);
+		Assert.Contains ("win 830", text);
 		Assert.Contains ("state=INITIAL", text);
 		Assert.Contains ("state=DIVIDE", text);
-		Assert.Contains ("credits 10785, stake 5, pending win 0", text);
+		Assert.Contains ("credits 10825, stake 5, pending win 0", text);
 		Assert.Contains ("nothing offered on SOFTKEY", text);
 	}
 }

@@ -110,7 +110,7 @@ public class CreditMeter
 	public void CheckStakeValue ()
 	{
 		// In unlimited mode the credits are refilled to the initial amount and the stake is kept.
-		// Otherwise the stake drops to index 0 with a value of 0. The flag is set in both cases.
+		// Otherwise the stake drops to the fallback at index 0. The flag is set in both cases.
 		if (instance.stake > instance.credits) {
 			this.creditsAtZeroFlag = true;
 			// if Coinsgame gets unlimited credits (e.g. if bank account is empty 
@@ -118,7 +118,7 @@ public class CreditMeter
 				instance.credits = instance.initialCredits;
 			} else {
 				instance.currentStakeValueIndex = 0;
-				instance.stake = 0;
+				instance.stake = instance.stakeValues [0];
 			}
 		} else {
 			this.creditsAtZeroFlag = false;

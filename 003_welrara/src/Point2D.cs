@@ -11,9 +11,4 @@ public class Point2D
         this.x = x;
         this.y = y;
     }
-
-    public Point2D GetShiftedPosition(int dx, int dy)
-    {
-        return new Point2D(x + dx, y + dy);
-    }
 }

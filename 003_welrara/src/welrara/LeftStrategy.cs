@@ -13,9 +13,7 @@ namespace welrara
         public Winning Run(Line line, Matrix matrix)
         {
             List<Point2D> linePositions = line.linePositions;
-            // Symbols are read one step shifted from each line position, but the unshifted
-            // positions are the ones recorded in the winning.
-            Symbol symbol = matrix.GetSymbolAt(linePositions[0].GetShiftedPosition(0, 1));
+            Symbol symbol = matrix.GetSymbolAt(linePositions[0]);
 
             Winning winning = new Winning(line.id, symbol, StrategyType.Scatter);
             winning.AddSymbolWithPoint(symbol, linePositions[0]);
@@ -24,7 +22,7 @@ namespace welrara
             // ends it.
             for (int i = 1; i < line.linePositions.Count; i++)
             {
-                Symbol nextSymbol = matrix.GetSymbolAt(linePositions[i].GetShiftedPosition(0, 1));
+                Symbol nextSymbol = matrix.GetSymbolAt(linePositions[i]);
 
                 if (nextSymbol.Matches(symbol))
                 {

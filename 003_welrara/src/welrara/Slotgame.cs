@@ -103,7 +103,11 @@ namespace welrara
 		private void OnDestroy ()
 		{
 			// CreditMeter keeps its own static instance. Releasing it here lets the next Slotgame
-			// start with a fresh meter instead of the old credits and stake index.
+			// start with a fresh meter instead of the old credits and stake index. A duplicate that
+			// Awake refused leaves the live instance alone.
+			if (instance != this) {
+				return;
+			}
 			Slotgame.instance = null;
 			CreditMeter.ReleaseInstance ();
 		}
